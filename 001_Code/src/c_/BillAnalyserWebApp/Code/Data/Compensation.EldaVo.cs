@@ -1,0 +1,21 @@
+using System.Reflection;
+using Oracle.DataAccess.Client;
+
+// ReSharper disable InconsistentNaming
+
+namespace BillAnalyserWebApp.Code.Data
+{
+	using BillAnalyserWebApp.Code.EldaVo.DB;
+	using BillAnalyserWebApp.Code.Store;
+	using BillAnalyserWebApp.ContractRef;
+
+	using CrossCompileSharing.Data;
+
+	[System.Reflection.Obfuscation(Exclude = true)]
+	public class CompensationOfAbonentResult
+	{
+		public string abonent { get; set; }
+
+		public string phone { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace CrossCompileSharing.Data
+{
+    public interface IServiceResult
+    {
+        bool HasErrors { get; }
+        BusinessError BusinessErrorNotNulled { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CrossCompileSharing.Log
+{
+    public interface ILogProvider
+    {
+        void Write(LogItem logItem);
+    }
+}

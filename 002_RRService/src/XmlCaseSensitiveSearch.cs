@@ -1,0 +1,8 @@
+namespace CrossCompileSharing.XML
+{
+    public enum XmlCaseSensitiveSearch
+    {
+        Yes,
+        No
+    }
+}
