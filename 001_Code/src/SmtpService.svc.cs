@@ -8,12 +8,9 @@ using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using BillAnalyserWebApp.Code.Data;
-using BillAnalyserWebApp.Code.EldaVo.DateTimeProcessing;
-using BillAnalyserWebApp.Code.EldaVo.Log;
 using CrossCompileSharing;
 using CrossCompileSharing.Data;
 using CrossCompileSharing.Log;
-using BillAnalyserWebApp.Code.Reports;
 
 namespace BillAnalyserWebApp
 {

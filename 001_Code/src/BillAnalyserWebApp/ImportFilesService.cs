@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using BillAnalyserWebApp.Code.Data;
-using BillAnalyserWebApp.Code.Data.Protocols;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using CrossCompileSharing.Data;
 using CrossCompileSharing.Log;

@@ -8,7 +8,6 @@ using System.Web;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using CrossCompileSharing;
 using CrossCompileSharing.Data;
-using CrossCompileSharing.Infrastructure;
 
 namespace BillAnalyserWebApp
 {
@@ -51,7 +50,7 @@ namespace BillAnalyserWebApp
             };
             command.Parameters.Add("i_id", OracleDbType.Int64, billChargesId, System.Data.ParameterDirection.Input);
             command.Parameters.Add("i_summ", OracleDbType.Double, newValueDed, System.Data.ParameterDirection.Input);
-            return OracleDbPull.ExecuteNonQuery(command,
+            return OracleDbPull.ExecuteNonQuery<bool>(command,
                         (serviceResult) => { serviceResult.DataOrNullOrDefValue = true; });            
         }
         

@@ -104,7 +104,7 @@ namespace BillAnalyserWebApp
                 ServiceResult<bool> resltDelete = Compensations.TrmPhoneComps(lcopn.CompensaionPhoneId);
                 if (!resltDelete.IsDone)
                 {
-                    result.Add(new ServiceResult<CompensationOfAbonentResult>(resultState: resltDelete.BusinessErrorNotNulled)
+                    result.Add(new ServiceResult<CompensationOfAbonentResult>(businessError: resltDelete.BusinessErrorNotNulled)
                     {
                         DataOrNullOrDefValue = new CompensationOfAbonentResult { abonent = lcopn.Name, phone = lcopn.Phone }
                     });
@@ -116,7 +116,7 @@ namespace BillAnalyserWebApp
                 ServiceResult<Int64> resltInsert = Compensations.InsBaPhoneComps(lcopn.PhoneId, idComp);
                 if (!resltInsert.IsDone)
                 {
-                    result.Add(new ServiceResult<CompensationOfAbonentResult>(resultState: resltInsert.BusinessErrorNotNulled)
+                    result.Add(new ServiceResult<CompensationOfAbonentResult>(businessError: resltInsert.BusinessErrorNotNulled)
                     {
                         DataOrNullOrDefValue = new CompensationOfAbonentResult { abonent = lcopn.Name, phone = lcopn.Phone }
                     });

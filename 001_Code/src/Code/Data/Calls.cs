@@ -94,7 +94,7 @@ where
             }
 
 
-            return OracleDbPull.GetDataTable(cmd,
+            return OracleDbPull.GetDataTable<List<Call>>(cmd,
                                              (resultDataTable, serviceResult) =>
                                              {
                                                  var rows = resultDataTable.AsEnumerable().Select(row => new
@@ -174,7 +174,7 @@ order by B.call_date
             cmd.Parameters.Add("period", OracleDbType.Date, period, ParameterDirection.Input);
             cmd.Parameters.Add("phoneId", OracleDbType.Varchar2, phoneId, ParameterDirection.Input);
 
-            return OracleDbPull.GetDataTable(cmd,
+            return OracleDbPull.GetDataTable<List<Call>>(cmd,
                                              (resultDataTable, serviceResult) =>
                                              {
                                                  var rows = resultDataTable.AsEnumerable().Select(row => new

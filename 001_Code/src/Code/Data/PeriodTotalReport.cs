@@ -14,7 +14,7 @@ namespace BillAnalyserWebApp.Code.Data
         {
             var oracleCommand = new OracleCommand(@"SELECT P.BILL_DATE, NVL(P.PERIOD_NAME,'') as PERIOD_NAME FROM V_USED_PERIODS P ORDER BY P.BILL_DATE");
             
-            return OracleDbPull.GetDataTable(oracleCommand, (resultDataTable, serviceResult) =>
+            return OracleDbPull.GetDataTable<List<PeriodReport>>(oracleCommand, (resultDataTable, serviceResult) =>
             {
                 var result = (from row in resultDataTable.AsEnumerable()
                               select new

@@ -250,7 +250,7 @@ GROUP BY a.account) at";
                 }
             }
 
-            ServiceResult<ReportByEmp> resultDataByEmp = OracleDbPull.GetDataTable(
+            ServiceResult<ReportByEmp> resultDataByEmp = OracleDbPull.GetDataTable<ReportByEmp>(
                 command,
                 (resultDataTable, serviceResult) =>
                 {

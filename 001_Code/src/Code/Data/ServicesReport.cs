@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CrossCompileSharing.Data;
-using CrossCompileSharing.Infrastructure;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using Oracle.DataAccess.Client;
 
@@ -16,7 +15,7 @@ namespace BillAnalyserWebApp.Code.Data
             var sql = "SELECT S.ID, S.NAME FROM V_BA_SERVICE_AGG S ORDER BY S.NAME";
             var cmd = new OracleCommand(sql);
 
-            return OracleDbPull.GetDataTable(cmd,
+            return OracleDbPull.GetDataTable<List<ServiceReport>>(cmd,
                                              (resultDataTable, serviceResult) =>
                                              {
                                                  var rows = resultDataTable.AsEnumerable().Select(row => new

@@ -90,7 +90,7 @@ namespace CrossCompileSharing.Data
 			get { return this._businessErrorNotNulled; }
 			set
 			{
-				CodeUtils.ThrowSetterNotForUseException();
+				if (!this._deserializing) CodeUtils.ThrowSetterNotForUseException();
 				this._businessErrorNotNulled = value;
 			}
 		}
@@ -176,5 +176,9 @@ namespace CrossCompileSharing.Data
 		}
 
 		private BusinessError _businessErrorNotNulled = new BusinessError();
+
+		[NonSerialized] private bool _deserializing;
+		[System.Runtime.Serialization.OnDeserializing] private void OnDeserializing(System.Runtime.Serialization.StreamingContext context) { this._deserializing = true; }
+		[System.Runtime.Serialization.OnDeserialized] private void OnDeserialized(System.Runtime.Serialization.StreamingContext context) { this._deserializing = false; }
 	}
 }

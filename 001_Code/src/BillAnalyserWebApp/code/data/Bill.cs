@@ -4,7 +4,6 @@ using System.Reflection;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using CrossCompileSharing;
 using CrossCompileSharing.Data;
-using CrossCompileSharing.Infrastructure;
 using Oracle.DataAccess.Client;
 
 namespace BillAnalyserWebApp.Code.Data

@@ -5,7 +5,6 @@ using System.Linq;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using CrossCompileSharing;
 using CrossCompileSharing.Data;
-using CrossCompileSharing.Infrastructure;
 using Oracle.DataAccess.Client;
 
 namespace BillAnalyserWebApp.Code.Data
@@ -26,7 +25,7 @@ WHERE B.BILL_ID = :bill_id and B.PHONE_ID = :phone_id");
                               };
             command.Parameters.Add("bill_id", OracleDbType.Int64, idBill, ParameterDirection.Input);
             command.Parameters.Add("phone_id", OracleDbType.Int64, idPhone, ParameterDirection.Input);
-            return OracleDbPull.GetDataTable(
+            return OracleDbPull.GetDataTable<List<BillService>>(
                 command,
                 (resultDataTable, serviceResult) =>
                     {
@@ -73,7 +72,7 @@ WHERE B.BILL_ID = :bill_id and B.PHONE_ID = :phone_id");
             };
             command.Parameters.Add("bill_id", OracleDbType.Int64, idBill, ParameterDirection.Input);
             command.Parameters.Add("phone_id", OracleDbType.Int64, idPhone, ParameterDirection.Input);
-            return OracleDbPull.GetDataTable(
+            return OracleDbPull.GetDataTable<List<BillService>>(
                 command,
                 (resultDataTable, serviceResult) =>
                 {
@@ -129,7 +128,7 @@ WHERE b.id = g.bill_id and trunc(b.bill_date, 'MM') = :period and g.phone_id = :
             command.Parameters.Add("period", OracleDbType.Date, period, ParameterDirection.Input);
             command.Parameters.Add("phone_id", OracleDbType.Int64, idphone, ParameterDirection.Input);
           
-            return OracleDbPull.GetDataTable(
+            return OracleDbPull.GetDataTable<List<BillService>>(
                 command,
                 (resultDataTable, serviceResult) =>
                 {

@@ -38,7 +38,7 @@ namespace BillAnalyserWebApp.Code.Data
                 ");
 			command.Parameters.Add("PHONE_ID", phoneId);
 
-			return OracleDbPull.GetDataTable
+			return OracleDbPull.GetDataTable<List<Compensation>>
 				(command
 				,
 				(resultDataTable, serviceResult) =>

@@ -7,9 +7,6 @@ using Oracle.DataAccess.Client;
 using Oracle.DataAccess.Types;
 using CrossCompileSharing.Data;
 using BillAnalyserWebApp.Code.EldaVo.DB;
-using BillAnalyserWebApp.Code.EldaVo.WSHelpers;
-using CrossCompileSharing.WSHelpers;
-using CrossCompileSharing.Utils;
 using BillAnalyserWebApp.Code.Data;
 
 namespace BillAnalyserWebApp.Code.Data

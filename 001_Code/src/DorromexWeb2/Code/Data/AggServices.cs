@@ -16,7 +16,7 @@ namespace BillAnalyserWebApp.Code.Data
         {
             var oracleCommand = new OracleCommand(@"SELECT AGG_ID, SERVICE_ID, NAME, UNIT_ID, UNIT_NAME, MASK, DSC from v_ba_services_tree");
 
-            return OracleDbPull.GetDataTable(oracleCommand, (resultDataTable, serviceResult) =>
+            return OracleDbPull.GetDataTable<List<AggService>>(oracleCommand, (resultDataTable, serviceResult) =>
             {
                 var result = (from row in resultDataTable.AsEnumerable()
                               select new
@@ -64,7 +64,7 @@ namespace BillAnalyserWebApp.Code.Data
                 opCommand.Parameters.Add("i_service_agg_id", OracleDbType.Decimal, idTargetAgg, System.Data.ParameterDirection.Input);
                 opCommand.Parameters.Add("i_from_date", OracleDbType.Date, null, System.Data.ParameterDirection.Input);
 
-                var res = OracleDbPull.ExecuteNonQuery(opCommand, serviceResult =>
+                var res = OracleDbPull.ExecuteNonQuery<bool>(opCommand, serviceResult =>
                     serviceResult.DataOrNullOrDefValue = true);
 
                 if (!res.IsDone)
@@ -91,7 +91,7 @@ namespace BillAnalyserWebApp.Code.Data
             opCommand.Parameters.Add("i_from_date", OracleDbType.Date, null, System.Data.ParameterDirection.Input);
 
 
-            return OracleDbPull.ExecuteNonQuery(opCommand, serviceResult =>
+            return OracleDbPull.ExecuteNonQuery<bool>(opCommand, serviceResult =>
                 serviceResult.DataOrNullOrDefValue = true);
         }
 
@@ -101,7 +101,7 @@ namespace BillAnalyserWebApp.Code.Data
             opCommand.CommandType = System.Data.CommandType.StoredProcedure;
             opCommand.Parameters.Add("i_service_agg_id", OracleDbType.Decimal, i_service_agg_id, System.Data.ParameterDirection.Input);
 
-            return OracleDbPull.ExecuteNonQuery(opCommand, serviceResult =>
+            return OracleDbPull.ExecuteNonQuery<bool>(opCommand, serviceResult =>
                 serviceResult.DataOrNullOrDefValue = true);
         }
 
@@ -118,7 +118,7 @@ namespace BillAnalyserWebApp.Code.Data
             command.Parameters.Add("i_to_date", OracleDbType.Date, null, System.Data.ParameterDirection.Input);
             command.Parameters.Add("o_id", OracleDbType.Decimal, System.Data.ParameterDirection.Output);
 
-            return OracleDbPull.ExecuteNonQuery(command, serviceResult =>
+            return OracleDbPull.ExecuteNonQuery<long>(command, serviceResult =>
             {
                 try
                 {
@@ -140,7 +140,7 @@ namespace BillAnalyserWebApp.Code.Data
             cmd.CommandType = CommandType.Text;
             cmd.Parameters.Add("i_service_agg_id", OracleDbType.Decimal, id, System.Data.ParameterDirection.Input);
 
-            return OracleDbPull.GetDataTable(cmd, (resultDataTable, serviceResult) =>
+            return OracleDbPull.GetDataTable<AggService>(cmd, (resultDataTable, serviceResult) =>
             {
 
                 var result = (from row in resultDataTable.AsEnumerable()

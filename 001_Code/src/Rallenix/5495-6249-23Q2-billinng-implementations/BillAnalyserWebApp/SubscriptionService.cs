@@ -46,7 +46,7 @@ namespace BillAnalyserWebApp
             var cmd = new OracleCommand(@"
 SELECT ID, PHONE, TARIF FROM V_BA_PHONES_UNUSED ORDER BY PHONE
 ");
-            return OracleDbPull.GetDataTable(cmd, (resultDataTable, serviceResult) =>
+            return OracleDbPull.GetDataTable<List<Phone>>(cmd, (resultDataTable, serviceResult) =>
             {
                 serviceResult.DataOrNullOrDefValue = resultDataTable.AsEnumerable().Select(row => new Phone()
                 {

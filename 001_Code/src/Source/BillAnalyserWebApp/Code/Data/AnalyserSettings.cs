@@ -75,6 +75,7 @@ dsc from v_ba_settings t where setting_id = :parentId or id = :parentId");
 
                 command = new OracleCommand(sql);
                 command.Parameters.Add("parentId", OracleDbType.Int64, Id, System.Data.ParameterDirection.Input);   
+                command.BindByName = true;
             }
 
             var result = OracleDbPull.GetDataTable<CrossCompileSharing.Data.GetSettingsResult>(command, delegate(System.Data.DataTable resultDataTable, ServiceResult<CrossCompileSharing.Data.GetSettingsResult> serviceResult )
@@ -305,7 +306,7 @@ dsc from v_ba_settings t where setting_id = :parentId or id = :parentId");
             }
 
             {
-                ServiceResult<SetSettingsValueResult> serviceResult = new ServiceResult<SetSettingsValueResult>();
+                ServiceResult<SetSettingsValueResult> serviceResult = new ServiceResult<SetSettingsValueResult> { DataOrNullOrDefValue = new SetSettingsValueResult() };
 
                 serviceResult.DataOrNullOrDefValue.Id = 0;
                 serviceResult.DataOrNullOrDefValue.ParentId = 0;

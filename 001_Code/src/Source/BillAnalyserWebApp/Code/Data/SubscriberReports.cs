@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using BillAnalyserWebApp.Code.EldaVo.DB;
 using CrossCompileSharing.Data;
-using CrossCompileSharing.Extension;
 using Oracle.DataAccess.Client;
 using System.Reflection;
 

@@ -6,8 +6,6 @@ using Oracle.DataAccess.Client;
 namespace BillAnalyserWebApp.Code.Data
 {
 	using BillAnalyserWebApp.Code.EldaVo.DB;
-	using BillAnalyserWebApp.Code.Store;
-	using BillAnalyserWebApp.ContractRef;
 
 	using CrossCompileSharing.Data;
 

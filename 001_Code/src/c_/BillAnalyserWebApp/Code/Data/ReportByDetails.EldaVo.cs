@@ -11,8 +11,6 @@ namespace BillAnalyserWebApp.Code.Data
 	using System.Data;
 
 	using BillAnalyserWebApp.Code.EldaVo.DB;
-	using BillAnalyserWebApp.Code.Store;
-	using BillAnalyserWebApp.ContractRef;
 
 	using CrossCompileSharing.Data;
 

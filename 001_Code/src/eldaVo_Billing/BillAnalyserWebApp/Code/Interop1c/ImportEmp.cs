@@ -369,7 +369,7 @@ namespace BillAnalyserWebApp.Code.Interop1C
             }
             #endregion
 
-            var queryResult = OracleDbPull.ExecuteNonQuery(command,
+            var queryResult = OracleDbPull.ExecuteNonQuery<List<Employee>>(command,
                 curSerRes =>
                 {
                     curSerRes.DataOrNullOrDefValue = empList;

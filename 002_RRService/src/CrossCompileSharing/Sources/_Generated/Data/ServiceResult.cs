@@ -34,7 +34,11 @@ namespace CrossCompileSharing.Data
 			/// </summary>
 			Yes,
 
-			No
+			No,
+
+			DoNothing = No,
+
+			InternalServerError = Yes
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace BillAnalyserWebApp.Code.Data
         {
             var command = new OracleCommand("SELECT ID, NAME from v_ba_units");
 
-            return OracleDbPull.GetDataTable(
+            return OracleDbPull.GetDataTable<List<AggUnit>>(
                 command,
                 /* there is no double quotes in field names */
                 (resultDataTable, serviceResult) =>

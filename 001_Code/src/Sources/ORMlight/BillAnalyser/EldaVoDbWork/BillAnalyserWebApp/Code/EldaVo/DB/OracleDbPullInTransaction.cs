@@ -36,6 +36,11 @@ namespace BillAnalyserWebApp.Code.EldaVo.DB
                 _oracleTransaction=_oracleConnectionInPull.BeginTransaction();
         }
 
+        public ServiceResult<TResultType> ExecuteNonQuery<TResultType>(OracleCommand oracleCommand)
+        {
+            return ExecuteNonQuery<TResultType>(oracleCommand, null, null);
+        }
+
         public ServiceResult<TResultType> ExecuteNonQuery<TResultType>(OracleCommand oracleCommand, Action<ServiceResult<TResultType>> prepareResultOkAction)
         {
             return ExecuteNonQuery(oracleCommand, prepareResultOkAction, null);

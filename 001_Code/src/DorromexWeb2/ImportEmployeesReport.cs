@@ -1,0 +1,31 @@
+using System.Reflection;
+
+namespace BillAnalyserWebApp.Code.Data
+{
+    /// <summary>
+    /// Строка импорта сотрудников (с клиента) и отчета о результате импорта.
+    /// </summary>
+    [Obfuscation(Exclude = true)]
+    public class ImportEmployeesReport
+    {
+        public int N { get; set; }
+        public string isGroup { get; set; }
+        public string Name { get; set; }
+        public string Post { get; set; }
+        public string Phone { get; set; }
+        public string Email { get; set; }
+        public string Code { get; set; }
+        public string ParentCode { get; set; }
+        public string Dsc { get; set; }
+        public string Id { get; set; }
+        public string UserLogin { get; set; }
+        public string UserPassword { get; set; }
+        public string CostCenter { get; set; }
+        public string ArbitraryParameter1 { get; set; }
+        public string ArbitraryParameter2 { get; set; }
+        public string ArbitraryParameter3 { get; set; }
+        public string ArbitraryParameter4 { get; set; }
+        public int? LimitRuble { get; set; }
+        public int? LimitPercent { get; set; }
+    }
+}
