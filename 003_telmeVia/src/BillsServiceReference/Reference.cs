@@ -7,8 +7,8 @@ namespace telmeVia.BillsService {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="Bill", Namespace="http://schemas.datacontract.org/2004/07/BillsService")]
-    public class Bill : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    [System.Runtime.Serialization.DataContractAttribute(Name="Bill", Namespace="http://schemas.datacontract.org/2004/07/BillAnalyserWebApp.Code.Data")]
+    public partial class Bill : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -386,8 +386,8 @@ namespace telmeVia.BillsService {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BillService", Namespace="http://schemas.datacontract.org/2004/07/BillsService")]
-    public class BillService : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    [System.Runtime.Serialization.DataContractAttribute(Name="BillService", Namespace="http://schemas.datacontract.org/2004/07/BillAnalyserWebApp.Code.Data")]
+    public partial class BillService : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -480,7 +480,7 @@ namespace telmeVia.BillsService {
         private long BillIdField;
 
         [global::System.Runtime.Serialization.OptionalFieldAttribute()]
-        private double SumDedField;
+        private System.Nullable<double> SumDedField;
 
         [global::System.Runtime.Serialization.OptionalFieldAttribute()]
         private long BillChargesIdField;
@@ -872,7 +872,7 @@ namespace telmeVia.BillsService {
         
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public double SumDed {
+        public System.Nullable<double> SumDed {
             get {
                 return this.SumDedField;
             }
@@ -1117,32 +1117,31 @@ namespace telmeVia.BillsService {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="BillsService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="eldaVoBillService", ConfigurationName="BillsService.BillsService")]
     public interface BillsService {
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/BillsService/GetBills", ReplyAction="http://tempuri.org/BillsService/GetBillsResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoBillService/BillsService/GetBills", ReplyAction="eldaVoBillService/BillsService/GetBillsResponse")]
         System.IAsyncResult BeginGetBills(System.Nullable<System.DateTime> period, string filter, bool isPhone, System.Nullable<long> abonentid, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<System.Collections.Generic.List<Bill>> EndGetBills(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/BillsService/GetBillService", ReplyAction="http://tempuri.org/BillsService/GetBillServiceResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoBillService/BillsService/GetBillService", ReplyAction="eldaVoBillService/BillsService/GetBillServiceResponse")]
         System.IAsyncResult BeginGetBillService(System.Nullable<long> idBill, System.Nullable<long> idPhone, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<System.Collections.Generic.List<BillService>> EndGetBillService(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/BillsService/GetBillCharges", ReplyAction="http://tempuri.org/BillsService/GetBillChargesResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoBillService/BillsService/GetBillCharges", ReplyAction="eldaVoBillService/BillsService/GetBillChargesResponse")]
         System.IAsyncResult BeginGetBillCharges(System.Nullable<System.DateTime> period, string filter, bool isPhone, System.Nullable<long> abonentid, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<System.Collections.Generic.List<Bill>> EndGetBillCharges(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/BillsService/GetBillChargesService", ReplyAction="http://tempuri.org/BillsService/GetBillChargesServiceResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoBillService/BillsService/GetBillChargesService", ReplyAction="eldaVoBillService/BillsService/GetBillChargesServiceResponse")]
         System.IAsyncResult BeginGetBillChargesService(System.Nullable<long> idBill, System.Nullable<long> idPhone, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<System.Collections.Generic.List<BillService>> EndGetBillChargesService(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/BillsService/UpdateSumDed", ReplyAction="http://tempuri.org/BillsService/UpdateSumDedResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoBillService/BillsService/UpdateSumDed", ReplyAction="eldaVoBillService/BillsService/UpdateSumDedResponse")]
         System.IAsyncResult BeginUpdateSumDed(long billChargesId, double newValueDed, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndUpdateSumDed(System.IAsyncResult result);
@@ -1205,45 +1204,45 @@ namespace telmeVia.BillsService {
             return serviceClient;
         }
 
-        internal static void ProcessGetBillService(telmeVia.BillsService.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs> serviceData)
+        internal static void ProcessGetBillService(telmeVia.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs> serviceData)
         {
             BillsServiceClient serviceClient = GetServiceClient();
-            telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs> serviceProcessor =
-                new telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs>(serviceData, serviceClient);
+            telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs> serviceProcessor =
+                new telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillServiceCompletedEventArgs>(serviceData, serviceClient);
             serviceClient.GetBillServiceCompleted += serviceProcessor.ServiceCompletedEventHandler;
             serviceProcessor.OnCompletedEventHandlerIsAttachedAndServiceStarted();
         }
         
-        internal static void ProcessGetBills(telmeVia.BillsService.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs> serviceData)
+        internal static void ProcessGetBills(telmeVia.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs> serviceData)
         {
             BillsServiceClient serviceClient = GetServiceClient();
-            telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs> serviceProcessor =
-                new telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs>(serviceData, serviceClient);
+            telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs> serviceProcessor =
+                new telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillsCompletedEventArgs>(serviceData, serviceClient);
             serviceClient.GetBillsCompleted += serviceProcessor.ServiceCompletedEventHandler;
             serviceProcessor.OnCompletedEventHandlerIsAttachedAndServiceStarted();
         }
-        internal static void ProcessGetBillChargesService(telmeVia.BillsService.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs> serviceData)
+        internal static void ProcessGetBillChargesService(telmeVia.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs> serviceData)
         {
             BillsServiceClient serviceClient = GetServiceClient();
-            telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs> serviceProcessor =
-                new telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs>(serviceData, serviceClient);
+            telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs> serviceProcessor =
+                new telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesServiceCompletedEventArgs>(serviceData, serviceClient);
             serviceClient.GetBillChargesServiceCompleted += serviceProcessor.ServiceCompletedEventHandler;
             serviceProcessor.OnCompletedEventHandlerIsAttachedAndServiceStarted();
         }
-        internal static void ProcessUpdateSumDed(telmeVia.BillsService.ServiceData<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs> serviceData)
+        internal static void ProcessUpdateSumDed(telmeVia.ServiceData<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs> serviceData)
         {
             BillsServiceClient serviceClient = GetServiceClient();
-            telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs> serviceProcessor =
-                new telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs>(serviceData, serviceClient);
+            telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs> serviceProcessor =
+                new telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.UpdateSumDedCompletedEventArgs>(serviceData, serviceClient);
             serviceClient.UpdateSumDedCompleted += serviceProcessor.ServiceCompletedEventHandler;
             serviceProcessor.OnCompletedEventHandlerIsAttachedAndServiceStarted();
         }
 
-        public static void ProcessGetBillCharges(telmeVia.BillsService.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs> serviceData)
+        public static void ProcessGetBillCharges(telmeVia.ServiceData<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs> serviceData)
         {
             BillsServiceClient serviceClient = GetServiceClient();
-            telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs> serviceProcessor =
-                new telmeVia.BillsService.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs>(serviceData, serviceClient);
+            telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs> serviceProcessor =
+                new telmeVia.ServiceProcessor<BillsServiceClient, telmeVia.BillsService.GetBillChargesCompletedEventArgs>(serviceData, serviceClient);
             serviceClient.GetBillChargesCompleted += serviceProcessor.ServiceCompletedEventHandler;
             serviceProcessor.OnCompletedEventHandlerIsAttachedAndServiceStarted();
         }

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Threading;
-using System.Windows;
 using CrossCompileSharing.Data;
 using telmeVia.SubscriberReportService;
 

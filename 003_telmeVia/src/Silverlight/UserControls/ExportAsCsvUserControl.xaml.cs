@@ -1,8 +1,4 @@
 namespace telmeVia.UserControls {
-	using System.Windows;
-	using System.Windows.Controls;
-	using System.Windows.Ink;
-	using System.Windows.Media.Animation;
 	using System.ServiceModel;
 	using telmeVia.ServiceReportService;
 

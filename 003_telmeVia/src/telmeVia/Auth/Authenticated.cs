@@ -153,7 +153,7 @@ namespace telmeVia.Auth
         internal static bool GetIsLocked(FrameworkElement element)
         {
             var state = element.Resources[stateKey];
-            var user = Auth.Authentication.Current.CurrentUser;
+            var user = Authentication.Current.CurrentUser;
             if (state == ForAdminProperty)
             {
                 return user.IsAdmin ? false : true;

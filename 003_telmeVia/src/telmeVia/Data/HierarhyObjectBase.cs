@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+#if SILVERLIGHT
 using System.Windows.Controls;
+#endif
 
 namespace telmeVia.Data
 {
@@ -15,6 +17,7 @@ namespace telmeVia.Data
     public abstract HierarhyObjectBase GetParent();
 
 
+#if SILVERLIGHT
     public static IEnumerable<HierarhyObjectBase> GetSelectedDataObjectsFromTreeView(TreeView targetTreeView)
     {
       foreach (HierarhyObjectBase curHierarhyObjectBase in targetTreeView.ItemsSource)
@@ -26,6 +29,7 @@ namespace telmeVia.Data
       }
       return (new HierarhyObjectBase[0]); // IEnumerable<HierarhyObjectBase> результат
     }
+#endif
 
     public bool HasInAncestors(HierarhyObjectBase checkedObject)
     {

@@ -1,26 +1,17 @@
 namespace telmeVia.ReportByDetailService {
     using System;
     using System.Net;
-    using System.Windows;
-    using System.Windows.Browser;
     using System.ComponentModel;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Markup;
-    using System.Windows.Media.Animation;
     using System.Collections.Generic;
     using CrossCompileSharing.Data;
-    using CrossCompileSharing.Services;
-    using System.Windows.Data;
     
     /// <summary>
     /// Defines the strongly-typed service interface that can be used to communicate with ReportByDetailService.
     /// </summary>
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://CrossCompileSharingService/2013", ConfigurationName="ReportByDetailService.ReportByDetailService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="eldaVoReportByDetailService", ConfigurationName="ReportByDetailService.ReportByDetailService")]
     public interface ReportByDetailService {
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://CrossCompileSharingService/2013/ReportByDetailService/GetReportByDetail", ReplyAction="http://CrossCompileSharingService/2013/ReportByDetailService/GetReportByDetailRespo" +
-            "nse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoReportByDetailService/ReportByDetailService/GetReportByDetail", ReplyAction="eldaVoReportByDetailService/ReportByDetailService/GetReportByDetailResponse")]
         System.IAsyncResult BeginGetReportByDetail(System.Nullable<long> depGroupID, string accGroupID, System.Nullable<long> subsID, System.Nullable<System.DateTime> startDate, System.Nullable<System.DateTime> endDate, string startTime, string endTime, string dayOfWeek, System.Nullable<bool> justWeekend, System.Collections.Generic.Dictionary<string, string> listColumns, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<ReportByEmp> EndGetReportByDetail(System.IAsyncResult result);

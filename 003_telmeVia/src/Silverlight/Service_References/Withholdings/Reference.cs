@@ -1,10 +1,5 @@
 namespace telmeVia.Withholdings {
     using System;
-    using System.Windows;
-    using System.Windows.Browser;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
     using System.Collections.ObjectModel;
     
     

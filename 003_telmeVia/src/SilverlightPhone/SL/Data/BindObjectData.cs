@@ -1,7 +1,4 @@
 using System;
-using System.Windows;
-using System.Windows.Browser;
-using System.Windows.Controls;
 
 namespace telmeVia.Data
 {

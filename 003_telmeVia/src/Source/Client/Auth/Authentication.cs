@@ -1,5 +1,4 @@
 using System;
-using System.Windows;
 
 using telmeVia.UiUtils;
 using telmeVia.Data;

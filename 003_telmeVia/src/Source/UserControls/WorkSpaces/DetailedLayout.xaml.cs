@@ -87,10 +87,10 @@ namespace telmeVia.UserControls
             }
 
             // Критерий варианта фильтра (по номеру телефона или по абоненту)
-            CallsFilterBy callsFilterBy = isNumberCallsFilter ? CallsFilterBy.NumberA : CallsFilterBy.Abonent;
+            CallsFilterBy callsFilterBy = isNumberCallsFilter ? CallsFilterBy.Phone : CallsFilterBy.Abonent;
 
             // Критерий вида отображения
-            CallsViewModFor callsViewModFor = ViewModComboBox.SelectedIndex == 0 ? CallsViewModFor.Local : CallsViewModFor.Global;
+            CallsViewModFor callsViewModFor = ViewModComboBox.SelectedIndex == 0 ? CallsViewModFor.Date : CallsViewModFor.Period;
 
             CallsServiceClient.ProcessGetCalls(new ServiceData<CallsServiceClient, GetCallsCompletedEventArgs>
             {

@@ -15,7 +15,6 @@ using FluxJpeg.Core;
 using FluxJpeg.Core.Encoder;
 using telmeVia.AccGroupReportService;
 using telmeVia.CustomControls;
-using telmeVia.CustomScroll;
 using telmeVia.Data;
 using telmeVia.GroupReportService;
 using telmeVia.ReportByEmpService;

@@ -135,8 +135,8 @@ namespace telmeVia.UserControls.WorkSpaces
             _processPostOperationStateKey = Guid.NewGuid().ToString();
             var isViewCallsDetailForThisABon = (ViewModComboBox.SelectedIndex == 0);
             var callsViewModFor = isViewCallsDetailForThisABon ?
-                CallsViewModFor.AllForAllAbonents:
-                CallsViewModFor.AllSelected;
+                CallsViewModFor.Date:
+                CallsViewModFor.Period;
             SmtpServiceClient.ProcessPostBills(new ServiceData<SmtpServiceClient, PostBillsCompletedEventArgs>
             {
                 ServiceInvokeAction = serviceClient => serviceClient.PostBillsAsync(

@@ -3,103 +3,61 @@ namespace telmeVia.SubscriptionService {
     using System;
 
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SubscriptionServiceSubscriptionsData", Namespace="http://schemas.datacontract.org/2004/07/telmeVia.Web")]
-    public partial class SubscriptionServiceSubscriptionsData : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
-        
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private System.Collections.ObjectModel.ObservableCollection<OrgUnit> OrgUnitsField;
-        
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<OrgUnit> OrgUnits {
-            get {
-                return this.OrgUnitsField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.OrgUnitsField, value) != true)) {
-                    this.OrgUnitsField = value;
-                    this.RaisePropertyChanged("OrgUnits");
-                }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
-    }
-    
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="SubscriptionService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="eldaVoServices", ConfigurationName="SubscriptionService.SubscriptionService")]
     public interface SubscriptionService {
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/GetSubscriptionData", ReplyAction="http://tempuri.org/SubscriptionService/GetSubscriptionDataResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/GetSubscriptionData", ReplyAction="eldaVoServices/SubscriptionService/GetSubscriptionDataResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/GetSubscriptionDataExceptionDetailFaul" +
             "t", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginGetSubscriptionData(System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<telmeVia.SubscriptionService.SubscriptionServiceSubscriptionsData> EndGetSubscriptionData(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/OrgUnitUpdate", ReplyAction="http://tempuri.org/SubscriptionService/OrgUnitUpdateResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/OrgUnitUpdate", ReplyAction="eldaVoServices/SubscriptionService/OrgUnitUpdateResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/OrgUnitUpdateExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginOrgUnitUpdate(OrgUnit orgUnit, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndOrgUnitUpdate(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/OrgUnitCreate", ReplyAction="http://tempuri.org/SubscriptionService/OrgUnitCreateResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/OrgUnitCreate", ReplyAction="eldaVoServices/SubscriptionService/OrgUnitCreateResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/OrgUnitCreateExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginOrgUnitCreate(OrgUnit orgUnit, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<OrgUnit> EndOrgUnitCreate(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/OrgUnitDelete", ReplyAction="http://tempuri.org/SubscriptionService/OrgUnitDeleteResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/OrgUnitDelete", ReplyAction="eldaVoServices/SubscriptionService/OrgUnitDeleteResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/OrgUnitDeleteExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginOrgUnitDelete(System.Collections.ObjectModel.ObservableCollection<OrgUnit> orgUnit, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndOrgUnitDelete(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/OrgUnitAddToChilds", ReplyAction="http://tempuri.org/SubscriptionService/OrgUnitAddToChildsResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/OrgUnitAddToChilds", ReplyAction="eldaVoServices/SubscriptionService/OrgUnitAddToChildsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/OrgUnitAddToChildsExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginOrgUnitAddToChilds(System.Collections.ObjectModel.ObservableCollection<OrgUnit> childOrgUnits, OrgUnit parentOrgUnit, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndOrgUnitAddToChilds(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/CompensationsGet", ReplyAction="http://tempuri.org/SubscriptionService/CompensationsGetResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/CompensationsGet", ReplyAction="eldaVoServices/SubscriptionService/CompensationsGetResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/CompensationsGetExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginCompensationsGet(long phoneId, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<System.Collections.ObjectModel.ObservableCollection<Compensation>> EndCompensationsGet(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/CompensationsRemove", ReplyAction="http://tempuri.org/SubscriptionService/CompensationsRemoveResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/CompensationsRemove", ReplyAction="eldaVoServices/SubscriptionService/CompensationsRemoveResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/CompensationsRemoveExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginCompensationsRemove(Compensation compensation, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndCompensationsRemove(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/UserPhoneLinkSet", ReplyAction="http://tempuri.org/SubscriptionService/UserPhoneLinkSetResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/UserPhoneLinkSet", ReplyAction="eldaVoServices/SubscriptionService/UserPhoneLinkSetResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/UserPhoneLinkSetExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginUserPhoneLinkSet(Phone phone, OrgUnit orgUnit, System.AsyncCallback callback, object asyncState);
         
         CrossCompileSharing.Data.ServiceResult<bool> EndUserPhoneLinkSet(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SubscriptionService/UserPhoneLinksSet", ReplyAction="http://tempuri.org/SubscriptionService/UserPhoneLinksSetResponse")]
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="eldaVoServices/SubscriptionService/UserPhoneLinksSet", ReplyAction="eldaVoServices/SubscriptionService/UserPhoneLinksSetResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CrossCompileSharing.Data.ExceptionDetail), Action="http://tempuri.org/SubscriptionService/UserPhoneLinksSetExceptionDetailFault", Name="ExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/CrossCompileSharing.Data")]
         System.IAsyncResult BeginUserPhoneLinksSet(System.Collections.ObjectModel.ObservableCollection<Phone> phones, OrgUnit orgUnit, System.AsyncCallback callback, object asyncState);
         

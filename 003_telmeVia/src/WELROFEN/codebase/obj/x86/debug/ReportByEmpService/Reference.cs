@@ -13,7 +13,6 @@ namespace telmeVia.ReportByEmpService
         private System.Collections.ObjectModel.ObservableCollection<string> ColumnNamesField;
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         

@@ -22,8 +22,6 @@ using telmeVia.AccGroupReportService;
 using telmeVia.ReportByDetailService;
 using telmeVia.eldaVoImportFilesService;
 using telmeVia.Data;
-using telmeVia.Controls.Reports;
-using telmeVia.Controls.Common;
 namespace telmeVia.UserControls.WorkSpaces.Reports
 {
     public partial class DetailReportLayout : UserControl
