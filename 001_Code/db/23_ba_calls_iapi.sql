@@ -13,8 +13,8 @@ create or replace procedure ba_calls_iapi.add_call_import(i_phone_id bigint, i_c
 language sql as $$
   insert into ba_calls_imp (phones_id, call_date, phone_number, service_name, zone_ps, zone_vtk, dur, cost, cost_no_vat,
     period_start_date, period_end_date)
-  values (i_phone_id, i_call_date, i_phone_number, i_service_name, i_zona_ps,
-    i_zona_vtk, i_dur, i_cost, i_cost_no_vat, i_period_start_date, i_period_end_date)
+  values (i_phone_id, i_call_date, i_phone_number, i_service_name, i_zona_ps, i_zona_vtk, i_dur, i_cost, i_cost_no_vat,
+    i_period_start_date, i_period_end_date)
 $$;
 
 -- o_errors: staged calls without phone, date or B-number (not loaded); o_canceled: calls loaded before (or twice in
@@ -58,8 +58,8 @@ begin
   if o_id is null then
     insert into ba_calls (phones_id, call_date, phone_number, service_name, zone_ps, zone_vtk, dur, cost, cost_no_vat,
       period_start_date, period_end_date)
-    values (i_phone_id, i_call_date, i_phone_number, i_service_name, i_zona_ps,
-      i_zona_vtk, i_dur, i_cost, i_cost_no_vat, date_trunc('month', i_call_date), null)
+    values (i_phone_id, i_call_date, i_phone_number, i_service_name, i_zona_ps, i_zona_vtk, i_dur, i_cost, i_cost_no_vat,
+      date_trunc('month', i_call_date), null)
     returning id into o_id;
   end if;
 end $$;

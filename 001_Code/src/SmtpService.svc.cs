@@ -16,6 +16,7 @@ namespace BillAnalyserWebApp
 {
     [ServiceContract(Namespace = "")]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
+    [ServiceBehavior(ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class SmtpService
     {
         [OperationContract]

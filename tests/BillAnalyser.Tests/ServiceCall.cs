@@ -21,24 +21,27 @@ namespace BillAnalyser.Tests
             where TArgs : AsyncCompletedEventArgs
         {
             TArgs args = null;
+            Wait(done => process(new ServiceData<TClient, TArgs>
+            {
+                ServiceInvokeAction = invoke,
+                BusinessOkAction = e => args = e,
+                BusinessErrorAction = e => { args = e.ServiceArgs; e.ShowBusinessErrorCanceled = true; },
+                CompletedAction = done
+            }), typeof(TArgs).Name);
+            return args;
+        }
+
+        // Starts client code that calls back when it is done (a Completed event, a view action) and waits for that.
+        public static void Wait(Action<Action> start, string what)
+        {
             using (var done = new ManualResetEventSlim())
             {
                 var old = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null); // Completed then comes on a pool thread
-                try
-                {
-                    process(new ServiceData<TClient, TArgs>
-                    {
-                        ServiceInvokeAction = invoke,
-                        BusinessOkAction = e => args = e,
-                        BusinessErrorAction = e => { args = e.ServiceArgs; e.ShowBusinessErrorCanceled = true; },
-                        CompletedAction = () => done.Set()
-                    });
-                }
+                try { start(done.Set); }
                 finally { SynchronizationContext.SetSynchronizationContext(old); }
-                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "no answer from " + typeof(TArgs).Name);
+                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "no answer from " + what);
             }
-            return args;
         }
 
         // For an operation the client has no Process* method for: the same ServiceProcessor on a client of its own.

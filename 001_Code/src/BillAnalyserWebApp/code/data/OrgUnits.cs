@@ -261,7 +261,7 @@ namespace BillAnalyserWebApp.Code.Data
 
                 foreach (OrgUnit orgUnit in orgUnitsForDeleting)
                 {
-                    var serviceResultDelLinks = Phones.UserPhoneLinksSet(orgUnit.Phones, null, dbInTransaction);
+                    var serviceResultDelLinks = Phones.UserPhoneLinksSet(orgUnit.Phones ?? new List<Phone>(), null, dbInTransaction);
                     if (!serviceResultDelLinks.IsDone)
                     {
                         return serviceResultDelLinks;
