@@ -111,12 +111,13 @@ select a.id::numeric id, a.name, p.phone, p.id::numeric phone_id, a.abonent_id::
   pc.compensations_id::numeric comp_id, pc.id::numeric phone_comps_id
 from ba_abonents a left join ba_phones p on p.abonent_id = a.id left join ba_phone_comps pc on pc.phones_id = p.id;
 
--- reports: agg_id bigint and user_role integer to match the binds and literals of nvl()/decode() (orafce wants equal types)
+-- reports: agg_id bigint and user_role integer to match the binds and literals of nvl()/decode() (orafce wants equal types);
+-- agg_id 0 for services without an aggregate, which "agg_id = nvl(:agg_id, agg_id)" would drop
 create view v_rep_services_abonents as
 select a.id::numeric abonent_id, a.name abonent_name, a.email, a.roles_id user_role, a.post,
   p.phone, p.id::numeric phone_id, p.tarif tarif_name, p.account account_name, a.virtual_group,
   a.add_field1, a.add_field2, a.add_field3, a.add_field4,
-  g.agg_id, g.agg_name, g.sum_add, g.sum_ded, g.sum_comp, g.dur, b.bill_date
+  coalesce(g.agg_id, 0) agg_id, g.agg_name, g.sum_add, g.sum_ded, g.sum_comp, g.dur, b.bill_date
 from v_ba_bill_service_aggs g join ba_bills b on b.id = g.bill_id join ba_phones p on p.id = g.phone_id
   left join ba_abonents a on a.id = p.abonent_id;
 
