@@ -16,7 +16,6 @@ namespace BillAnalyserWebApp
 {
     [ServiceContract(Namespace = "")]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-    [ServiceBehavior(ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class SmtpService
     {
         [OperationContract]
