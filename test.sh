@@ -1,11 +1,11 @@
 #!/bin/bash
 # Builds the solution, starts the site (./start.sh) and runs the tests against it.
-# Last line: "N passed, N failed".
+# Last line: "N passed, N failed". Arguments go to ./start.sh (e.g. --reset-db for a fresh database).
 set -uo pipefail
 cd "$(dirname "$0")"
 
 dotnet build BillAnalyser.sln -v q -nologo || { echo "0 passed, 1 failed"; exit 1; }
-./start.sh || { echo "0 passed, 1 failed"; exit 1; }
+./start.sh "$@" || { echo "0 passed, 1 failed"; exit 1; }
 
 out=$(mktemp)
 dotnet test tests/BillAnalyser.Tests --no-build -nologo 2>&1 | tee "$out"
