@@ -56,10 +56,6 @@ namespace BillAnalyser.Tests
             charge = Charges(f.Phone1).Single();
             Assert.Equal(150.5, double.Parse(charge.Retantion.Replace(',', '.'), CultureInfo.InvariantCulture));
             Assert.Equal(Phone1Charge - 150.5, charge.Compensated.Value, 6);
-
-            var wrong = UpdateSumDed(-1, 1);
-            Assert.False(wrong.IsDone);
-            Assert.Contains("Начисление -1 не найдено", wrong.ErrorMessage);
         }
 
         internal static List<Bill> Bills(DateTime period, string filter, bool isPhone, long? abonentId)

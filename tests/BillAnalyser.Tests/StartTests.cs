@@ -4,6 +4,8 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CrossCompileSharing.Log;
+using telmeVia;
+using telmeVia.BillsService;
 using telmeVia.MainServiceReference;
 using Xunit;
 
@@ -44,6 +46,23 @@ namespace BillAnalyser.Tests
             Assert.True(ServiceCall.Ok(args.Error, args.Result));
             for (var i = 0; i < 50 && CountInLogs(folder, line) <= before; i++) await Task.Delay(100);
             Assert.True(CountInLogs(folder, line) > before, "no new \"" + line + "\" in " + folder);
+        }
+
+        [Fact]
+        public void BusinessErrorOfTheServerArrivesInBusinessErrorAction()
+        {
+            string text = null;
+            var okRun = false;
+            ServiceCall.Wait(done => BillsServiceClient.ProcessUpdateSumDed(new ServiceData<BillsServiceClient, UpdateSumDedCompletedEventArgs>
+            {
+                ServiceInvokeAction = client => client.UpdateSumDedAsync(-1, 1),
+                BusinessOkAction = e => okRun = true,
+                BusinessErrorAction = e => { text = e.ServiceArgs.Result.ErrorMessage; e.ShowBusinessErrorCanceled = true; },
+                CompletedAction = done
+            }), "UpdateSumDed");
+
+            Assert.False(okRun);
+            Assert.Contains("Начисление -1 не найдено", text);
         }
 
         private static int CountInLogs(string folder, string text)
