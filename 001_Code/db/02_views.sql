@@ -78,16 +78,16 @@ select p.phone, a.name abonent_name, c.sum_add, c.sum_comp, c.sum_ded, b.bill_nu
 from v_ba_bill_charges c join ba_bills b on b.id = c.bill_id join ba_phones p on p.id = c.phones_id
   left join ba_abonents a on a.id = p.abonent_id;
 
--- one row per bill, phone and aggregate; services without an aggregate form a row of their own (agg_id NULL)
+-- one row per bill, phone and aggregate (every service has one, "Прочее" if no mask matches: ins_ba_bill_services)
 create view v_ba_bill_service_aggs as
-select bs.bill_id, bs.phone_id, s.service_agg_id agg_id, coalesce(sa.name, s.name) agg_name,
+select bs.bill_id, bs.phone_id, s.service_agg_id agg_id, sa.name agg_name,
   sum(bs.dur) dur, coalesce(max(u.name), max(bs.dur_dim)) dur_dim, sum(bs.cost) sum_add,
   max(ca.sum_comp) sum_comp, max(ca.sum_ded) sum_ded
 from ba_bill_services bs join ba_services s on s.id = bs.service_id
   left join ba_service_agg sa on sa.id = s.service_agg_id left join ba_units u on u.id = sa.unit_id
   left join ba_bill_charges c on c.bill_id = bs.bill_id and c.phones_id = bs.phone_id
   left join ba_bill_charge_aggs ca on ca.bill_charges_id = c.id and ca.service_agg_id = s.service_agg_id
-group by bs.bill_id, bs.phone_id, s.service_agg_id, coalesce(sa.name, s.name);
+group by bs.bill_id, bs.phone_id, s.service_agg_id, sa.name;
 
 create view v_ba_bill_service_aggs_grid as
 select agg_id::numeric agg_id, agg_name, dur, dur_dim, sum_add::float8 sum_add, sum_ded::float8 sum_ded, sum_comp,
@@ -111,13 +111,12 @@ select a.id::numeric id, a.name, p.phone, p.id::numeric phone_id, a.abonent_id::
   pc.compensations_id::numeric comp_id, pc.id::numeric phone_comps_id
 from ba_abonents a left join ba_phones p on p.abonent_id = a.id left join ba_phone_comps pc on pc.phones_id = p.id;
 
--- reports: agg_id bigint and user_role integer to match the binds and literals of nvl()/decode() (orafce wants equal types);
--- agg_id 0 for services without an aggregate, which "agg_id = nvl(:agg_id, agg_id)" would drop
+-- reports: agg_id bigint and user_role integer to match the binds and literals of nvl()/decode() (orafce wants equal types)
 create view v_rep_services_abonents as
 select a.id::numeric abonent_id, a.name abonent_name, a.email, a.roles_id user_role, a.post,
   p.phone, p.id::numeric phone_id, p.tarif tarif_name, p.account account_name, a.virtual_group,
   a.add_field1, a.add_field2, a.add_field3, a.add_field4,
-  coalesce(g.agg_id, 0) agg_id, g.agg_name, g.sum_add, g.sum_ded, g.sum_comp, g.dur, b.bill_date
+  g.agg_id, g.agg_name, g.sum_add, g.sum_ded, g.sum_comp, g.dur, b.bill_date
 from v_ba_bill_service_aggs g join ba_bills b on b.id = g.bill_id join ba_phones p on p.id = g.phone_id
   left join ba_abonents a on a.id = p.abonent_id;
 

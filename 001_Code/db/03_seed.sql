@@ -1,4 +1,4 @@
--- BillAnalyser reference rows the code names: settings tree (ids 84, 130; keys of UiKeysSettings), kernel settings, units, account root
+-- BillAnalyser reference rows the code names: settings tree (ids 84, 130; keys of UiKeysSettings), kernel settings, units, aggregate «Прочее», account root, abonent 100
 insert into ba_setting (id, setting_id, sysname, value_type, value_v, value_n, value_d, value_list, dsc) values
  (1, null, 'общие', null, null, null, null, null, 'Общие настройки'),
  (2, 1, 'ставка ндс', 'N', null, 1.18, null, null, 'Ставка НДС (коэффициент)'),
@@ -32,6 +32,13 @@ insert into krn_setting (sysname, value_v, dsc) values
  ('version', '1.0', 'Версия БД'),
  ('search_service_from_bill', '1', 'Проверять услугу «Анализатор счета» в счете');
 
-insert into ba_units (name) values ('мин'), ('сек'), ('шт'), ('кбайт'), ('мбайт');
+-- ServicesLayout gives a new aggregate the unit named "не задано" (it takes the first such unit of GetAggUnits)
+insert into ba_units (name) values ('мин'), ('сек'), ('шт'), ('кбайт'), ('мбайт'), ('не задано');
+-- the aggregate of the services whose name matches no other aggregate's mask (ins_ba_bill_services)
+insert into ba_service_agg (unit_id, name) select id, 'Прочее' from ba_units where name = 'не задано';
 
 insert into ba_accounts (parent_id, name) values (null, 'Все лицевые счета');
+
+-- the fictive abonent 100 owning the phones "Корр.лс-<reg_pan>" of bill corrections (ImportFiles: abonentId "100")
+insert into ba_abonents (id, name) values (100, 'Фиктивный абонент');
+alter table ba_abonents alter column id restart with 101;

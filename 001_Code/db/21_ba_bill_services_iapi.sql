@@ -3,10 +3,6 @@
 -- the import that loaded them, so an import never deletes or counts what it loaded itself.
 create schema if not exists ba_bill_services_iapi;
 
--- the fictive abonent 100 owning the phones "Корр.лс-<reg_pan>" of bill corrections (ImportFiles: abonentId "100")
-insert into ba_abonents (id, name) values (100, 'Фиктивный абонент') on conflict (id) do nothing;
-select setval(pg_get_serial_sequence('ba_abonents', 'id'), (select max(id) from ba_abonents));
-
 create or replace function ba_bill_services_iapi.get_import_key() returns bigint
 language sql as $$ select nextval('ba_import_key_seq') $$;
 
@@ -39,7 +35,7 @@ begin
     and not exists (select 1 from ba_bill_services bs where bs.bill_id = c.bill_id and bs.phone_id = c.phones_id);
 end $$;
 
--- i_service_type: 1 periodical, 0 one-off, 2 correction; a new service name joins the first aggregate whose mask it matches
+-- i_service_type: 1 periodical, 0 one-off, 2 correction; a new service name joins the first aggregate whose mask it matches, else "Прочее" (03_seed.sql)
 create or replace procedure ba_bill_services_iapi.ins_ba_bill_services(i_bill_id bigint, i_service_name varchar,
   i_service_type integer, i_phone_id bigint, i_dur varchar, i_dur_dim varchar, i_cost double precision,
   i_cost_no_vat double precision, i_from_date timestamp, i_to_date timestamp, i_import_key varchar, out o_id integer)
@@ -52,7 +48,8 @@ begin
     raise exception '<busines_error>Счет % не найден, услуга "%" не добавлена.</busines_error>', i_bill_id, i_service_name;
   end if;
   insert into ba_services (name, service_agg_id)
-  values (i_service_name, (select id from ba_service_agg where i_service_name like mask order by id limit 1))
+  values (i_service_name, coalesce((select id from ba_service_agg where i_service_name like mask order by id limit 1),
+    (select id from ba_service_agg where name = 'Прочее' order by id limit 1)))
   on conflict (name) do nothing;
   select id into sid from ba_services where name = i_service_name;
   insert into ba_bill_services (bill_id, phone_id, service_id, service_type, dur, dur_dim, cost, cost_no_vat, import_key)

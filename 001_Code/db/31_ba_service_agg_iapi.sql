@@ -1,9 +1,6 @@
 -- BA_SERVICE_AGG_IAPI (PL/SQL package → schema): service aggregates (AggServicesService insert_agg/update_agg/delete_agg).
 create schema if not exists ba_service_agg_iapi;
 
--- ServicesLayout gives a new aggregate the unit named "не задано" (it takes the first such unit of GetAggUnits)
-insert into ba_units (name) select 'не задано' where not exists (select 1 from ba_units where lower(name) = 'не задано');
-
 create or replace procedure ba_service_agg_iapi.ins_ba_service_agg(i_unit_id numeric, i_name varchar, i_mask varchar,
   i_dsc varchar, i_from_date timestamp, i_to_date timestamp, out o_id numeric)
 language plpgsql as $$

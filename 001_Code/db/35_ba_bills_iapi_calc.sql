@@ -3,7 +3,7 @@
 -- and the same per aggregate in ba_bill_charge_aggs (read by v_ba_bill_charges_grid, v_ba_bill_service_aggs and the reports).
 -- Limit of the phone's group: summa → the company pays up to summa (spread over the aggregates in proportion);
 -- percent → that percent of every sum; both NULL → per aggregate by ba_service_comps (summa or percent), other aggregates
--- and services without an aggregate are not paid. A phone without a group is not paid.
+-- are not paid. A phone without a group is not paid.
 -- i_mode_id: 1 recalculates everything, 0 leaves the bills and phones already calculated (sum_comp not NULL).
 create schema if not exists ba_bills_iapi;
 
@@ -37,7 +37,7 @@ begin
               else 0 end comp
           from ba_bill_services bs join ba_services s on s.id = bs.service_id
             left join ba_service_comps sc on sc.compensations_id = r.comp_id and sc.service_agg_id = s.service_agg_id
-          where bs.bill_id = r.bill_id and bs.phone_id = r.phones_id and s.service_agg_id is not null
+          where bs.bill_id = r.bill_id and bs.phone_id = r.phones_id
           group by s.service_agg_id, sc.summa, sc.percent) a;
     if comp is null then
       select coalesce(sum(sum_comp), 0) into comp from ba_bill_charge_aggs where bill_charges_id = r.id;

@@ -33,6 +33,7 @@ namespace BillAnalyser.Tests
             var service = Unique("Междугородняя связь");
             var bill = CompensationServiceTests.ImportPhones(new[] { ImportedBillFixture.Service(service, "23.60", "20.00") }).Single();
             var serviceId = Tree().Single(s => s.Name == service).IdService.Value;
+            Assert.Equal(Tree().Single(s => s.IsAgg && s.Name == "Прочее").IdAgg, Tree().Single(s => s.Name == service).IdAgg); // of no mask: in the seeded "Прочее"
             Assert.True(Done(Move(serviceId, id)));
             Assert.Equal(new[] { Tuple.Create(true, name, "мин"), Tuple.Create(false, service, "мин") },
                 Tree().Where(s => s.IdAgg == id).OrderBy(s => !s.IsAgg).Select(s => Tuple.Create(s.IsAgg, s.Name, s.NameUnit)));

@@ -50,7 +50,7 @@ namespace BillAnalyser.Tests
             var charge = Charges(f.Phone1).Single();
             Assert.Equal(Tuple.Create(f.Bill.ID, f.Phone1Id, f.Abonent.Name), Tuple.Create(charge.BillId, charge.PhoneId, charge.Abonent));
             Assert.Equal(Phone1Charge, charge.Charge.Value, 6);
-            Assert.Contains(AggServices(f.Bill.ID, f.Phone1Id), s => s.Name == "Роуминг" && s.SumAdd == 11.8 && s.Duration == 5);
+            Assert.Contains(AggServices(f.Bill.ID, f.Phone1Id), s => s.Name == "Прочее" && s.SumAdd == Phone1Charge && s.Duration == 5);
 
             Assert.True(UpdateSumDed(charge.BillChargesId.Value, 150.5).DataOrNullOrDefValue);
             charge = Charges(f.Phone1).Single();

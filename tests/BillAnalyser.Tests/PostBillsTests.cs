@@ -48,7 +48,7 @@ namespace BillAnalyser.Tests
             var letter = Body(smtp.Letters(email).Single());
             var services = BillsServiceTests.AggServices(f.Bill.ID, f.Phone1Id);
             foreach (var part in new[] { "сентябрь 2011", f.Abonent.Name, "Телефон " + f.Phone1, "<td>03.09.2011 10:15</td><td>74951112233</td>",
-                "<td>Абонентская плата</td>", "<td>Роуминг</td><td>5</td>", Total("Итого начислено", services.Sum(s => s.SumAdd ?? 0)),
+                "<td>Прочее</td><td>5</td>", Total("Итого начислено", services.Sum(s => s.SumAdd ?? 0)),
                 Total("Итого компенсировано", services.Sum(s => s.SumComp ?? 0)), Total("Итого удержано", services.Sum(s => s.SumDed ?? 0)) })
                 Assert.Contains(part, letter, StringComparison.OrdinalIgnoreCase);
         }

@@ -20,8 +20,7 @@ namespace BillAnalyser.Tests
     //   P1 A1 account X, "Корпоративный": Fee 100, Calls 50 (10 мин); limit L1 = 120 rub → comp 120 (Fee 80, Calls 40)
     //   P2 A1 account Y, "Безлимит":      Fee 200
     //   P3 A2 account X:                  Fee 300, Calls 30 (5 мин); limit L2 = 50 % → comp 165 (Fee 150, Calls 15)
-    //   P4 A3 account X: Fee 400;  P5 A0 account X: Fee 500 and "Прочее" 20 (no aggregate);  no limit → comp 0, ded = the charge
-    //   (ded per aggregate: none for "Прочее", calc_compensation writes aggregated services only).
+    //   P4 A3 account X: Fee 400;  P5 A0 account X: Fee 500 and a service of no mask 20 (in the seeded "Прочее");  no limit → comp 0, ded = the charge
     // Calls (cost with VAT) on the month's first Monday (Mon) and the days after it:
     //   P1: Mon 10:15 Исх 2, Mon 11:00 SMS 1, Mon 19:30 Исх 3, Sat 12:00 Исх 5;  P3: Tue 09:00 Исх 4, Sun 08:00 Исх 6.
     public class ReportsFixture

@@ -65,7 +65,7 @@ namespace BillAnalyser.Tests
             var cols = new Dictionary<string, string> { { "ABONENT_NAME", "Группа" }, { "sum_add", "Начисление" }, { "sum_ded", "Удержание" }, { "sum_comp", "Компенсация" }, { "dur", "Объем" } };
             // A0 directly under G drops out of the sub-group rows; S11 counts in S1
             Assert.Equal(new[] { f.S1.Name + "|680|395|285", f.S2.Name + "|400|400|0" }, Group(null, f.G.Id, null, true, cols).OrderBy(s => s));
-            Assert.Equal(new[] { f.G.Name + "|1600|1295|285" }, Group(null, f.G.Id, null, false, cols));
+            Assert.Equal(new[] { f.G.Name + "|1600|1315|285" }, Group(null, f.G.Id, null, false, cols));
             Assert.Equal(new[] { f.G.Name + "|80|25|55|15" }, Group(null, f.G.Id, f.CallsId, false, cols));
             Assert.Equal(new[] { f.S1.Name + "|80|25|55|15" }, Group(null, f.G.Id, f.CallsId, true, cols));
         }
@@ -74,22 +74,21 @@ namespace BillAnalyser.Tests
         public void GroupReportSumsAnAccountAllAccountsOrEveryAccount()
         {
             var cols = new Dictionary<string, string> { { "account", "Группа" }, { "sum_add", "Начисление" }, { "sum_ded", "Удержание" }, { "sum_comp", "Компенсация" }, { "dur", "Объем" } };
-            Assert.Equal(new[] { f.X + "|1400|1095|285" }, Group(f.X, null, null, false, cols));
+            Assert.Equal(new[] { f.X + "|1400|1115|285" }, Group(f.X, null, null, false, cols));
             Assert.Equal(new[] { f.X + "|80|25|55|15" }, Group(f.X, null, f.CallsId, false, cols));
-            Assert.Equal(new[] { all + "|1600|1295|285" }, Group(all, null, null, false, cols));
+            Assert.Equal(new[] { all + "|1600|1315|285" }, Group(all, null, null, false, cols));
             // "По подгруппам" with an account: every account of the period, the chosen one ignored
-            Assert.Equal(new[] { f.X + "|1400|1095|285", f.Y + "|200|200|0" }, Group(f.Y, null, null, true, cols).OrderBy(s => s));
+            Assert.Equal(new[] { f.X + "|1400|1115|285", f.Y + "|200|200|0" }, Group(f.Y, null, null, true, cols).OrderBy(s => s));
         }
 
         [Fact]
         public void ReportByEmpForAGroupGivesEachAbonentWithDepartmentPhonesLimitsTariffsAndShare()
         {
-            // A0's "Прочее" (no aggregate) counts in the charge but has no per-aggregate deduction: 520 charged, 500 withheld here
             Assert.Equal(new[] {
                 f.A1.Name + "|350|230|120|22|Пользователь|" + f.S1.Name + "|" + string.Join(", ", new[] { f.P1, f.P2 }.OrderBy(p => p, StringComparer.Ordinal)) + "|" + f.L1Name + "|Безлимит, Корпоративный",
                 f.A2.Name + "|330|165|165|21|Пользователь|" + f.S11.Name + "|" + f.P3 + "|" + f.L2Name + "|Корпоративный",
                 f.A3.Name + "|400|400|0|25|Пользователь|" + f.S2.Name + "|" + f.P4 + "||Корпоративный",
-                f.A0.Name + "|520|500|0|33|Пользователь|" + f.G.Name + "|" + f.P5 + "||Корпоративный" }, Emp(f.G.Id, null, null, null, true));
+                f.A0.Name + "|520|520|0|33|Пользователь|" + f.G.Name + "|" + f.P5 + "||Корпоративный" }, Emp(f.G.Id, null, null, null, true));
         }
 
         [Fact]
@@ -99,7 +98,7 @@ namespace BillAnalyser.Tests
                 f.A1.Name + "|150|30|120|11|Пользователь|" + f.S1.Name + "|" + f.P1 + "|" + f.L1Name + "|Корпоративный",
                 f.A2.Name + "|330|165|165|24|Пользователь|" + f.S11.Name + "|" + f.P3 + "|" + f.L2Name + "|Корпоративный",
                 f.A3.Name + "|400|400|0|29|Пользователь|" + f.S2.Name + "|" + f.P4 + "||Корпоративный",
-                f.A0.Name + "|520|500|0|37|Пользователь|" + f.G.Name + "|" + f.P5 + "||Корпоративный" }, Emp(null, f.X, null, null, true));
+                f.A0.Name + "|520|520|0|37|Пользователь|" + f.G.Name + "|" + f.P5 + "||Корпоративный" }, Emp(null, f.X, null, null, true));
         }
 
         [Fact]
@@ -143,14 +142,14 @@ namespace BillAnalyser.Tests
                 row(f.A2.Name, f.P3, f.CallsName + "|30|15|15|5", "Корпоративный|" + f.X + "|" + f.L2Name + "|" + f.S11.Name),
                 row(f.A3.Name, f.P4, f.FeeName + "|400|400|0|0", "Корпоративный|" + f.X + "||" + f.S2.Name),
                 row(f.A0.Name, f.P5, f.FeeName + "|500|500|0|0", "Корпоративный|" + f.X + "||" + f.G.Name),
-                row(f.A0.Name, f.P5, f.U + " Прочее|20|0|0|0", "Корпоративный|" + f.X + "||" + f.G.Name) }.OrderBy(s => s, StringComparer.Ordinal),
+                row(f.A0.Name, f.P5, "Прочее|20|20|0|0", "Корпоративный|" + f.X + "||" + f.G.Name) }.OrderBy(s => s, StringComparer.Ordinal),
                 Rows(report.AbonentReportData).OrderBy(s => s, StringComparer.Ordinal));
         }
 
         [Fact]
         public void ReportByServiceSumsEachAggregateLargestFirstForAGroupAPhoneOrAnAccount()
         {
-            Assert.Equal(new[] { f.FeeName + "|1500", f.CallsName + "|80", f.U + " Прочее|20" }, ByService(f.G.Id, null, null, null));
+            Assert.Equal(new[] { f.FeeName + "|1500", f.CallsName + "|80", "Прочее|20" }, ByService(f.G.Id, null, null, null));
             Assert.Equal(new[] { f.FeeName + "|100", f.CallsName + "|50" }, ByService(null, null, f.P1Id, null));
             Assert.Equal(new[] { f.CallsName + "|80" }, ByService(f.G.Id, null, null, f.CallsId));
             Assert.Equal(new[] { f.FeeName + "|200" }, ByService(null, f.Y, null, null));
