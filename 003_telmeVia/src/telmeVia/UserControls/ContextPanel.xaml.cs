@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using telmeVia.Auth;
 using telmeVia.UiUtils;
 using telmeViaResources.Data;
-using Microsoft.Silverlight.Resources;
 using telmeVia.Data;
 using CrossCompileSharing.Log;
 using System.ComponentModel;

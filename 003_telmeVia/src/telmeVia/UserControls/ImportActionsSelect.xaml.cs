@@ -15,7 +15,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using CrossCompileSharing;
 using CrossCompileSharing.Log;
-using FJ.Core;
 using telmeVia.Code;
 using telmeVia.Data;
 using telmeVia.ImportEmployees;

@@ -22,6 +22,7 @@ namespace telmeVia.UserControls{
     public RootLayout(){
       InitializeComponent();
       RootLayoutPoints.Init(WorkSpacePointBorder);
+      LeftMenu.WorkSpaceBorderForInsert = WorkSpacePointBorder;
     }
 
     private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e){

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Data;
 using CrossCompileSharing.Log;
-using FJ.Core.UsedDataTypes;
 using telmeVia.UiUtils;
 
 namespace telmeVia.Data

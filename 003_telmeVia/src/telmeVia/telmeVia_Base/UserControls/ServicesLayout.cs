@@ -101,7 +101,7 @@ namespace telmeVia.UserControls
             this.KeyDown += new System.Windows.Input.KeyEventHandler(ServicesLayout_KeyDown);
             this.KeyUp += new System.Windows.Input.KeyEventHandler(ServicesLayout_KeyUp);
 
-            this.AggServicesTreeViewDragDropTarget.ItemDragStarting += new System.EventHandler<System.Windows.Controls.ItemDragEventArgs<System.Windows.Controls.ItemsControl>>(AggServicesTreeViewDragDropTarget_ItemDragStarting);
+            this.AggServicesTreeViewDragDropTarget.ItemDragStarting += new System.EventHandler<System.Windows.Controls.ItemDragEventArgs>(AggServicesTreeViewDragDropTarget_ItemDragStarting);
             this.AggServicesTreeViewDragDropTarget.Drop += new Microsoft.Windows.DragEventHandler(AggServicesTreeViewDragDropTarget_Drop);
 
 
@@ -656,7 +656,7 @@ namespace telmeVia.UserControls
         }
         
 
-        void AggServicesTreeViewDragDropTarget_ItemDragStarting(object sender, System.Windows.Controls.ItemDragEventArgs<System.Windows.Controls.ItemsControl> e)
+        void AggServicesTreeViewDragDropTarget_ItemDragStarting(object sender, System.Windows.Controls.ItemDragEventArgs e)
         {
             _beginDrag = true;
 

@@ -12,7 +12,6 @@ using telmeVia.UiUtils;
 using telmeViaResources.Data;
 using System.IO;
 using System.Text;
-using FJ.Core.NearestTask;
 
 
 namespace telmeVia.UserControls
