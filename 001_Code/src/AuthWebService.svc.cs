@@ -141,7 +141,7 @@ namespace BillAnalyserWebApp
 
         private static bool IsMock(string login, string password)
         {
-            return IsMockAbonent(login, password) || IsMockAdmin(login, password);
+            return IsMockAdmin(login, password);
         }
 
         private static bool IsMockAbonent(string login, string password)

@@ -61,21 +61,17 @@ namespace BillAnalyser.Tests
             Assert.Equal(new object[] { true, UserRole.Admin, abonent.Id }, new object[] { signedIn.IsAuth, signedIn.Role, signedIn.AbonentId });
         }
 
-        // 1/1 and 0/0 are answered without the database, yet get the settings and periods from it
+        // 1/1 is answered without the database, yet gets the settings and periods from it; 0/0 is checked in the database
         [Fact]
-        public void TheBuiltInAdminAndAbonentSignInWithoutAnId()
+        public void TheBuiltInAdminSignsInWithoutAnIdAndNoBuiltInAbonent()
         {
             var admin = SubscriptionServiceTests.SignIn("1", "1");
-            var abonent = SubscriptionServiceTests.SignIn("0", "0");
 
             Assert.Equal(new object[] { true, "test admin", UserRole.Admin, null }, new object[] { admin.IsAuth, admin.Name, admin.Role, admin.AbonentId });
-            Assert.Equal(new object[] { true, "test abonent", UserRole.Abonent, null }, new object[] { abonent.IsAuth, abonent.Name, abonent.Role, abonent.AbonentId });
-            Assert.All(new[] { admin, abonent }, r =>
-            {
-                Assert.Contains(r.Settings, s => s.Id == SmtpPassword && s.Value_V == PasswordMark.Value);
-                Assert.Contains(r.SettingGroups, g => g.Id == Smtp);
-                Assert.NotNull(r.AllBillingPeriods);
-            });
+            Assert.Contains(admin.Settings, s => s.Id == SmtpPassword && s.Value_V == PasswordMark.Value);
+            Assert.Contains(admin.SettingGroups, g => g.Id == Smtp);
+            Assert.NotNull(admin.AllBillingPeriods);
+            Assert.False(SubscriptionServiceTests.SignIn("0", "0").IsAuth);
         }
 
         // J19: group «smtp сервер», "порт smtp" = 2525 saved, the group reloaded; the password shows the mask
