@@ -314,7 +314,7 @@ namespace BillAnalyserWebApp
                 {
                     return new ServiceResult<int> { DataOrNullOrDefValue = -1 };
                 }
-                else if (checkResult.IsDone)
+                else if (checkResult.IsDone && Convert.ToInt32(checkResult.DataOrNullOrDefValue) == 0)
                 {
                     var insertResult = InsertCall(phoneId.DataOrNullOrDefValue, detailCallAttributesCsv.date_call, detailCallAttributesCsv.number_b, detailCallAttributesCsv.service_name,
                         detailCallAttributesCsv.rouming_zone, detailCallAttributesCsv.international_zone, detailCallAttributesCsv.dur, null, detailCallAttributesCsv.cost, detailCallAttributesCsv.factor_nds);
@@ -470,7 +470,7 @@ namespace BillAnalyserWebApp
             command.Parameters.Add("i_date", OracleDbType.Date, date, ParameterDirection.Input);
             command.Parameters.Add("o_serv", OracleDbType.Int32, ParameterDirection.Output);
             command.Parameters.Add("o_bill", OracleDbType.Int64, ParameterDirection.Output);
-            command.Parameters.Add("i_import_key", OracleDbType.Varchar2, importKey, ParameterDirection.Output);
+            command.Parameters.Add("i_import_key", OracleDbType.Varchar2, importKey, ParameterDirection.Input);
             
             try
             {
