@@ -44,7 +44,14 @@ namespace BillAnalyserWebApp.Code.Data
             {
                 if (File.Exists(_targerTemplateFilePath))
                 {
-                    _value = File.ReadAllText(_targerTemplateFilePath);
+                    try
+                    {
+                        _value = File.ReadAllText(_targerTemplateFilePath);
+                    }
+                    catch (IOException)
+                    {
+                        //файл занят другим процессом - оставляем прежнее содержимое до следующего события
+                    }
                 }
             }
         }
