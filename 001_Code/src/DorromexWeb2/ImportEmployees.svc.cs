@@ -36,6 +36,12 @@ namespace BillAnalyserWebApp
                 DataOrNullOrDefValue = GetResultImportEmployees(serviceResult.DataOrNullOrDefValue)
             };
 
+            if (serviceResult.HasErrors)
+            {
+                //добавляем ошибки к результату
+                res.AddBusinessError(serviceResult.BusinessErrorNotNulled);
+            }
+
             return res;
         }
 
