@@ -82,6 +82,7 @@ namespace BillAnalyser.Tests
             var group = Settings(Smtp);
             Assert.Equal("«smtp сервер»", group.ParentSetting.SettingName);
             Assert.Equal(PasswordMark.Value, group.Settings.Single(s => s.Id == SmtpPassword).Value_V);
+            Assert.Equal(PasswordMark.Value, Settings(SmtpPassword).ParentSetting.Value_V);
             var port = group.Settings.Single(s => s.Id == SmtpPort);
             Assert.Equal(new object[] { "N", "25", true, -1 }, new object[] { port.Value_type, port.Value_V, port.IsVisibleBox, port.SelectedIndex });
 

@@ -39,6 +39,10 @@ namespace BillAnalyserWebApp.Code.Data
                 .ForEach(el => el.Value_V = PasswordMark.Value)
                 ;
 
+            var parentSetting = serviceResult.DataOrNullOrDefValue.ParentSetting;
+            if (null != parentSetting && (parentSetting.SettingName == SmtpServerPasswordSettingMetadata.Name || parentSetting.Id == SmtpServerPasswordSettingMetadata.Id))
+                parentSetting.Value_V = PasswordMark.Value;
+
             return serviceResult;
         }
 
