@@ -16,28 +16,36 @@ namespace BillAnalyserWebApp
 
     public class CompensationService
     {
+        private static readonly object calcLock = new object();
+
         [OperationContract]
         public ServiceResult<Object> PrepareCalcCompensation(DateTime period, Boolean recalc, Int64 numberAbonents)
         {
-            CompensationForCalc.listAbonents = new List<CompensationOfAbonent>();
-            CompensationForCalc._numberAbonents = numberAbonents;
-            CompensationForCalc.period = period;
-            CompensationForCalc.recalc = recalc;
-            CompensationForCalc._countPosted = 0;
+            lock (calcLock)
+            {
+                CompensationForCalc.listAbonents = new List<CompensationOfAbonent>();
+                CompensationForCalc._numberAbonents = numberAbonents;
+                CompensationForCalc.period = period;
+                CompensationForCalc.recalc = recalc;
+                CompensationForCalc._countPosted = 0;
+            }
             return new ServiceResult<Object>();
         }
 
         [OperationContract]
         public ServiceResult<bool> AddCompensationsToCalc(List<CompensationOfAbonent> list)
         {
-            if ((CompensationForCalc.listAbonents == null) || (list == null))
-                return ServiceResult.GetFalseServiceResult();
-            CompensationForCalc.listAbonents.AddRange(list);
-            if (CompensationForCalc.listAbonents.Count == CompensationForCalc._numberAbonents)
+            lock (calcLock)
             {
-                return ServiceResult.GetTrueServiceResult();
+                if ((CompensationForCalc.listAbonents == null) || (list == null))
+                    return ServiceResult.GetFalseServiceResult();
+                CompensationForCalc.listAbonents.AddRange(list);
+                if (CompensationForCalc.listAbonents.Count == CompensationForCalc._numberAbonents)
+                {
+                    return ServiceResult.GetTrueServiceResult();
+                }
+                return ServiceResult.GetFalseServiceResult();
             }
-            return ServiceResult.GetFalseServiceResult();
         }
 
         [OperationContract]
