@@ -117,6 +117,8 @@ namespace BillAnalyser.Tests
             Assert.StartsWith(f.A2.Name, rows[0]);
             Assert.Equal(new[] { f.A2.Name + "|4|Исходящий звонок|4|" + f.A2.Id, f.A1.Name + "|3|Исходящий звонок|2|" + f.A1.Id, f.A1.Name + "|3|SMS|1|" + f.A1.Id }.OrderBy(s => s),
                 rows.OrderBy(s => s));
+            // Mon, 19:00 to midnight (hours 19..23): A1 Исх 3
+            Assert.Equal(new[] { f.A1.Name + "|3|Исходящий звонок|3|" + f.A1.Id }, Detail(f.Mon, f.Mon, "19:00", "00:00", "Не выбран", false));
             var month = f.Period.AddMonths(1).AddDays(-1);
             Assert.Equal(new[] { f.A1.Name + "|6|Исходящий звонок|5|" + f.A1.Id, f.A1.Name + "|6|SMS|1|" + f.A1.Id },
                 Detail(f.Period, month, "00:00", "00:00", "Понедельник", false).OrderBy(s => s.Contains("SMS")));

@@ -337,7 +337,7 @@ namespace BillAnalyserWebApp.Code.Data
 				}
 				else if (endTime.Equals("00:00"))
 				{
-					end_time = 0;
+					end_time = 24;
 				}
 			}
 
