@@ -17,6 +17,7 @@ namespace BillAnalyserWebApp.Code.Interop1C
     /// </summary>
     public class ImportEmp
     {
+        private static readonly object _syncRoot = new object();
         private static List<ImportEmployeesReport> _listForInserting = new List<ImportEmployeesReport>();
         private static long _numberItems;
 
@@ -65,6 +66,8 @@ namespace BillAnalyserWebApp.Code.Interop1C
 
         public static ServiceResult<List<Employee>> SaveToDbFromStaticList() 
         {
+            lock (_syncRoot)
+            {
             if (_listForInserting == null) { return null; }
 
             try
@@ -107,18 +110,24 @@ namespace BillAnalyserWebApp.Code.Interop1C
             {
                 _listForInserting = null;
             }
+            }
         }
 
         public static ServiceResult<bool> PrepareInsert(long numberItems)
         {
+            lock (_syncRoot)
+            {
             _listForInserting = new List<ImportEmployeesReport>();
             _numberItems = numberItems;
 
             return new ServiceResult<bool>() { DataOrNullOrDefValue = true };
+            }
         }
 
         public static ServiceResult<bool> AddPartToList(List<ImportEmployeesReport> partList) 
         {
+            lock (_syncRoot)
+            {
             if (_listForInserting == null || partList == null)
             {
                 return new ServiceResult<bool>() { DataOrNullOrDefValue = false };
@@ -132,6 +141,7 @@ namespace BillAnalyserWebApp.Code.Interop1C
             }
 
             return new ServiceResult<bool>() { DataOrNullOrDefValue = false };
+            }
         }
 
 
