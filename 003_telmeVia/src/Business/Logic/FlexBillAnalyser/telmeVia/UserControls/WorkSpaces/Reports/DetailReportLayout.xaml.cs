@@ -549,9 +549,9 @@ namespace telmeVia.UserControls.WorkSpaces.Reports
         {
             if (AvailableColumnList.SelectedItems.Count > 0)
             {
-                foreach (var item in AvailableColumnList.SelectedItems)
+                foreach (var item in AvailableColumnList.SelectedItems.Cast<object>().ToList())
                 {
-                    var t = (ColumnUnit)AvailableColumnList.SelectedItem;
+                    var t = (ColumnUnit)item;
                     if (ColumnAvailable != null && ColumnSelected != null)
                     {
                         ColumnAvailable.Remove(t);
@@ -581,9 +581,9 @@ namespace telmeVia.UserControls.WorkSpaces.Reports
         {
             if (SelectedColumnList.SelectedItems.Count > 0)
             {
-                foreach (var item in SelectedColumnList.SelectedItems)
+                foreach (var item in SelectedColumnList.SelectedItems.Cast<object>().ToList())
                 {
-                    var t = (ColumnUnit)SelectedColumnList.SelectedItem;
+                    var t = (ColumnUnit)item;
                     if (ColumnAvailable != null && ColumnSelected != null )
                     {
                         ColumnSelected.Remove(t);
@@ -780,7 +780,7 @@ namespace telmeVia.UserControls.WorkSpaces.Reports
             PagedCollectionView coll = dataGridReport.ItemsSource as PagedCollectionView;
 
             List<BindObject> list = (List<BindObject>)coll.SourceCollection;
-            List<ChartUnit> chart_list_serv = null;
+            List<ChartUnit> chart_list_serv = new List<ChartUnit>();
             List<string> serv_list = new List<string>();
             if (list.Count > 0)
             {
@@ -815,6 +815,7 @@ namespace telmeVia.UserControls.WorkSpaces.Reports
                         decimal? abon_value = 0;
                         for (int j = 0; j < countScreen1; ++j)
                         {
+                            abon_value = 0;
                             for (int k = 0; k < id_col; ++k)
                             {
                                 if (list[j].GetColumnNameByPropertyNumber(k + 1) == col_name_abon)
