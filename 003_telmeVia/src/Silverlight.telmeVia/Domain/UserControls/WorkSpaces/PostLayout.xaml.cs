@@ -106,6 +106,8 @@ namespace telmeVia.UserControls.WorkSpaces
 
         private void DoPost()
         {
+            if (_rootDict == null)
+                return;
             SetMailingViewJustStarted();
 
             var listAbonentsForPost = new ObservableCollection<Abonent>();
