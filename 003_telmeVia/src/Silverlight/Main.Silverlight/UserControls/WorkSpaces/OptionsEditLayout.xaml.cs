@@ -386,6 +386,11 @@ namespace telmeVia.UserControls
                     }
                     catch( Exception ) {
                         // не смогли преобразовать в нужный нам тип
+                        if( newValue.Trim() != "" ) {
+                            UiUtils.GlobalInformer.ShowMessage( string.Format( "Значение {0} не является числом.", newValue ) );
+                            _editState.UndoChanges();
+                            return;
+                        }
                     }
                     SettingsService.SettingsServiceClient.ProcessSetValue( new ServiceData<SettingsService.SettingsServiceClient, SettingsService.SetValueCompletedEventArgs>() {
                         ServiceInvokeAction = ( settingService => settingService.SetValueAsync( _editState.Setting.Id, doubleResult, _editState.Setting.Value_V, _editState.Setting.Value_D ) ),
@@ -465,7 +470,11 @@ namespace telmeVia.UserControls
 
                 case "d":
                     DateTime value;
-                    DateTime.TryParse( newValue, out value );
+                    if( !DateTime.TryParse( newValue, out value ) && newValue.Trim() != "" ) {
+                        UiUtils.GlobalInformer.ShowMessage( string.Format( "Значение {0} не является датой.", newValue ) );
+                        _editState.UndoChanges();
+                        return;
+                    }
                     DateTime? dateResult = value == DateTime.MinValue ? null : new Nullable<DateTime>( value );
                     SettingsService.SettingsServiceClient.ProcessSetValue( new ServiceData<SettingsService.SettingsServiceClient, SettingsService.SetValueCompletedEventArgs>() {
                         ServiceInvokeAction = ( settingService => settingService.SetValueAsync( _editState.Setting.Id, _editState.Setting.Value_N, _editState.Setting.Value_V, dateResult ) ),
