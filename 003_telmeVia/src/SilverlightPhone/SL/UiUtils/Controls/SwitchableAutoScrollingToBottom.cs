@@ -72,6 +72,20 @@ namespace telmeVia.UiUtils.Controls
 
         private void ItemContainerGenerator_ItemsChanged(object sender, ItemsChangedEventArgs e)
         {
+            if (this.ScrollViewer == null)
+            {
+                var itemsControl = this.Content as ItemsControl;
+                if (itemsControl != null)
+                {
+                    this.ScrollViewer = itemsControl.GetScrollHost();
+                }
+
+                if (this.ScrollViewer == null)
+                {
+                    return;
+                }
+            }
+
             this.ProcessAutoScroll(ProcessingFor.ItemsControlItemsChanged);
         }
 
