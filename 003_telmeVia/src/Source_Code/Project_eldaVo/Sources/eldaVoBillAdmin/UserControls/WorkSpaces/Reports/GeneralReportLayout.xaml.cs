@@ -204,8 +204,10 @@ namespace telmeVia.UserControls {
         /// <param name="e"></param>
         private void MoveColumnRight_Click(object sender, RoutedEventArgs e) {
             if (AvailableColumnList.SelectedItems.Count > 0) {
-                foreach (var item in AvailableColumnList.SelectedItems) {
-                    var columnUnit = (ColumnUnit)AvailableColumnList.SelectedItem;
+                var items = new object[AvailableColumnList.SelectedItems.Count];
+                AvailableColumnList.SelectedItems.CopyTo(items, 0);
+                foreach (var item in items) {
+                    var columnUnit = (ColumnUnit)item;
                     if (ColumnAvailable != null && ColumnSelected != null) {
                         ColumnAvailable.Remove(columnUnit);
                         ColumnSelected.Add(columnUnit);
@@ -239,8 +241,10 @@ namespace telmeVia.UserControls {
         /// <param name="e"></param>
         private void MoveColumnLeft_Click(object sender, RoutedEventArgs e) {
             if (SelectedColumnList.SelectedItems.Count > 0) {
-                foreach (var item in SelectedColumnList.SelectedItems) {
-                    var columnUnit = (ColumnUnit)SelectedColumnList.SelectedItem;
+                var items = new object[SelectedColumnList.SelectedItems.Count];
+                SelectedColumnList.SelectedItems.CopyTo(items, 0);
+                foreach (var item in items) {
+                    var columnUnit = (ColumnUnit)item;
                     if (ColumnAvailable != null && ColumnSelected != null) {
                         ColumnSelected.Remove(columnUnit);
                         ColumnAvailable.Add(columnUnit);
@@ -379,20 +383,28 @@ namespace telmeVia.UserControls {
         private static void SaveToFile(List<WriteableBitmap> bitmap, Stream fs) {
             var ms = new MemoryStream();
             byte[] buffer = null;
-            int width = bitmap[0].PixelWidth;
-            int height = bitmap[0].PixelHeight;
+            int width = 0;
+            int height = 0;
+            foreach (var page in bitmap) {
+                width = Math.Max(width, page.PixelWidth);
+                height += page.PixelHeight;
+            }
             int bands = 3;
             byte[][,] raster = new byte[bands][,];
             for (int i = 0; i < bands; i++) {
                 raster[i] = new byte[width, height];
             }
-            for (int y = 0; y < height; y++) {
-                for (int x = 0; x < width; x++) {
-                    int pixel = bitmap[0].Pixels[width * y + x];
-                    raster[0][x, y] = (byte)(pixel >> 16);
-                    raster[1][x, y] = (byte)(pixel >> 8);
-                    raster[2][x, y] = (byte)pixel;
+            int offset = 0;
+            foreach (var page in bitmap) {
+                for (int y = 0; y < page.PixelHeight; y++) {
+                    for (int x = 0; x < page.PixelWidth; x++) {
+                        int pixel = page.Pixels[page.PixelWidth * y + x];
+                        raster[0][x, offset + y] = (byte)(pixel >> 16);
+                        raster[1][x, offset + y] = (byte)(pixel >> 8);
+                        raster[2][x, offset + y] = (byte)pixel;
+                    }
                 }
+                offset += page.PixelHeight;
             }
             // Compose a FluxJpeg.Core.Image object consisting of 3 bands
             ColorModel cm = new ColorModel { colorspace = ColorSpace.RGB };
