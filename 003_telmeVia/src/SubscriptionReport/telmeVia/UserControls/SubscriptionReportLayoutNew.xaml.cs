@@ -604,9 +604,9 @@ namespace telmeVia.UserControls
         {
             if (AvailableColumnList.SelectedItems.Count > 0)
             {
-                foreach (var o in AvailableColumnList.SelectedItems)
+                foreach (var o in AvailableColumnList.SelectedItems.Cast<object>().ToList())
                 {
-                    ColumnUnit selectedcolumn = (ColumnUnit)AvailableColumnList.SelectedItem;
+                    ColumnUnit selectedcolumn = (ColumnUnit)o;
                     if (ColumnAvailable != null && ColumnSelected != null)
                     {
                         ColumnAvailable.Remove(selectedcolumn);
@@ -633,9 +633,9 @@ namespace telmeVia.UserControls
         {
             if (SelectedColumnList.SelectedItems.Count > 0)
             {
-                foreach (var o in SelectedColumnList.SelectedItems)
+                foreach (var o in SelectedColumnList.SelectedItems.Cast<object>().ToList())
                 {
-                    ColumnUnit selectedcolumn = (ColumnUnit)SelectedColumnList.SelectedItem;
+                    ColumnUnit selectedcolumn = (ColumnUnit)o;
                     if (ColumnAvailable != null && ColumnSelected != null)
                     {
                         ColumnSelected.Remove(selectedcolumn);
