@@ -76,7 +76,8 @@ namespace telmeVia.UserControls
       else
       {
         Unit.Summa = null;
-        Unit.Percent = Convert.ToInt16(this.textBoxValue.Text);
+        short percent;
+        Unit.Percent = short.TryParse(this.textBoxValue.Text, out percent) ? percent : (short?)null;
       }
 
       if (!Unit.IdCompensation.HasValue)
