@@ -402,7 +402,15 @@ namespace telmeVia.UserControls
                 
 
                 _findPattern = newpattern.ToLower();
-                Regex searchTerm = new Regex(newpattern);
+                Regex searchTerm;
+                try
+                {
+                    searchTerm = new Regex(newpattern);
+                }
+                catch (ArgumentException)
+                {
+                    return;
+                }
 
                 _filtredItems = dict
                     .Where(s => searchTerm.Matches((s.Value.Text).ToLower()).Count > 0)
