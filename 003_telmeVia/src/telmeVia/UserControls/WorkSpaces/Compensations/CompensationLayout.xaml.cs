@@ -38,6 +38,7 @@ namespace telmeVia.UserControls
                 {
                     listBoxCompensations.SelectedItem =
                         ((ObservableCollection<Compensation>)(listBoxCompensations.ItemsSource)).Where(agg => agg.Id == _idCurrentCompensation).ToList()[0];
+                    _idCurrentCompensation = 0;
                 }
                 else
                 {
@@ -76,7 +77,7 @@ namespace telmeVia.UserControls
         private void cw_AddCompensationClosed(object sender, EventArgs e)
         {
             var cw = (ChildWindowEldaVo)sender;
-            if (cw.DialogResult.GetValueOrDefault() == false && cw.DialogResult.HasValue == true) return;
+            if (cw.DialogResult != true) return;
 
             CompensationServiceClient.ProcessInsBaCompensations(
                 new ServiceData<CompensationServiceClient, ins_ba_compensationsCompletedEventArgs>
@@ -114,6 +115,12 @@ namespace telmeVia.UserControls
 
         private void SaveCompensation_Click(object sender, RoutedEventArgs e)
         {
+            if (_selectedCompensation == null)
+            {
+                GlobalInformer.ShowMessage("Не выбрана группа лимитов для сохранения");
+                return;
+            }
+
             var compensationsData = new CompensationsData();
             compensationsData.CommonCompensationData.Id = _selectedCompensation.Id;
             compensationsData.CommonCompensationData.Name = textBoxNameCompensation.Text;
