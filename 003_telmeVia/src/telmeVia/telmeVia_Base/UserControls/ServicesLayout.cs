@@ -335,7 +335,7 @@ namespace telmeVia.UserControls
         {
            AggService selected_item = e.NewValue as AggService;
 
-           _selectedAgg = new AggService();
+           _selectedAgg = null;
            if (selected_item == null)
            {   
                return;
