@@ -16,7 +16,7 @@ create or replace function ba_abonents_iapi.is_search_service_from_bill() return
   select coalesce((select value_v from krn_setting where sysname = 'search_service_from_bill'), '1')
 $$;
 
--- ===== issue #5 (J2 organisation tree): ins_ba_abonents, upd_abonent, trm_abonent, set_pswd =====
+-- ===== organisation tree: ins_ba_abonents, upd_abonent, trm_abonent, set_pswd =====
 -- a unit's parent is a group and not the unit itself or one of its descendants; logins are unique
 create or replace procedure ba_abonents_iapi.chk_abonent(i_id bigint, i_parent bigint, i_login varchar)
 language plpgsql as $$

@@ -1,5 +1,5 @@
 -- BA_BILLS_IAPI (PL/SQL package → schema): bills of the import (ImportFilesService.InsertBill).
--- calc_compensation (limits) belongs here too (issue #7).
+-- calc_compensation (limits) belongs here too (35_ba_bills_iapi_calc.sql).
 create schema if not exists ba_bills_iapi;
 
 -- a bill is dated by its month (readers compare trunc(bill_date,'MM') and bill_date = :bill_date)

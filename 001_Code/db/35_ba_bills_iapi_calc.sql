@@ -1,4 +1,4 @@
--- BA_BILLS_IAPI.calc_compensation (issue #7): limits of an abonent's phones for a period (CompensationService.CalcCompensation).
+-- BA_BILLS_IAPI.calc_compensation: limits of an abonent's phones for a period (CompensationService.CalcCompensation).
 -- Per bill and phone (ba_bill_charges; sum_add = its services): sum_comp = what the company pays, sum_ded = sum_add - sum_comp,
 -- and the same per aggregate in ba_bill_charge_aggs (read by v_ba_bill_charges_grid, v_ba_bill_service_aggs and the reports).
 -- Limit of the phone's group: summa → the company pays up to summa (spread over the aggregates in proportion);

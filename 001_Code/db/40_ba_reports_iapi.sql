@@ -1,4 +1,4 @@
--- BA_REPORTS_IAPI (issue #8): functions called inside the report SQL (ReportByEmp, ReportByDetails, ReportGenerals,
+-- BA_REPORTS_IAPI: functions called inside the report SQL (ReportByEmp, ReportByDetails, ReportGenerals,
 -- ReportByGroups, ReportByServices). Ids come in as numeric view columns or Int64 binds, accounts as varchar.
 -- Lists (phones, limit groups, tariffs) are the distinct values joined by ', ' in order.
 create schema if not exists ba_reports_iapi;

@@ -8,7 +8,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J8: service aggregates through AggServicesService, in the calls of the client's ServicesLayout.
+    // Service aggregates through AggServicesService, in the calls of the client's ServicesLayout.
     [Collection(ImportCollection.Name)]
     public class AggServicesServiceTests
     {

@@ -13,8 +13,8 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J1 sign in (the client's own Authentication, as ContextPanel calls it), J19 settings (SettingsService as OptionsEditLayout
-    // calls it) and J20 About (GetDbVersion). Settings changed here are set back at the end of each test (the database is shared).
+    // Sign in (the client's own Authentication, as ContextPanel calls it), settings (SettingsService as OptionsEditLayout
+    // calls it) and About (GetDbVersion). Settings changed here are set back at the end of each test (the database is shared).
     public class AuthSettingsTests
     {
         private const long Common = 1, Smtp = 10, Csv = 20, VatRate = 2, StartDate = 3, SmtpHost = 11, SmtpPort = 12, SmtpPassword = 84, CsvSeparator = 21;
@@ -74,7 +74,7 @@ namespace BillAnalyser.Tests
             Assert.False(SubscriptionServiceTests.SignIn("0", "0").IsAuth);
         }
 
-        // J19: group «smtp сервер», "порт smtp" = 2525 saved, the group reloaded; the password shows the mask
+        // Group «smtp сервер», "порт smtp" = 2525 saved, the group reloaded; the password shows the mask
         [Fact]
         public void SettingsOfAGroupAreShownAndANumberIsSaved()
         {
@@ -151,7 +151,7 @@ namespace BillAnalyser.Tests
             Assert.Equal(periods.Select(p => p.Date).Distinct().OrderByDescending(d => d), periods.Select(p => p.Date));
         }
 
-        // J20
+        // About
         [Fact]
         public void GetDbVersionGivesTheVersionSetting()
         {

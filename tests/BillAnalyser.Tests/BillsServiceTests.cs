@@ -9,7 +9,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J5 (bills of a period, services of a bill) and J6 (charges and the withheld sum) on the imported bill.
+    // Bills of a period, services of a bill, and charges and the withheld sum) on the imported bill.
     [Collection(ImportCollection.Name)]
     public class BillsServiceTests
     {

@@ -8,7 +8,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J7: call details of the imported bill (Phone1: 03.09.2011 and 31.08.2011 in the September bill).
+    // Call details of the imported bill (Phone1: 03.09.2011 and 31.08.2011 in the September bill).
     [Collection(ImportCollection.Name)]
     public class CallsServiceTests
     {

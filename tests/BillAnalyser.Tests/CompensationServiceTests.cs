@@ -15,7 +15,7 @@ using Subscription = telmeVia.SubscriptionService;
 
 namespace BillAnalyser.Tests
 {
-    // J9 limit groups, J10 phones in them, J11 the calculation, through CompensationService as CompensationLayout,
+    // Limit groups, phones in them, the calculation, through CompensationService as CompensationLayout,
     // CompensationAbonentLayout and FormCompensation call it, and SubscriptionService for the limits of one phone.
     [Collection(ImportCollection.Name)]
     public class CompensationServiceTests

@@ -9,7 +9,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J4: employees from a 1C text file (the client's FileManager uploads it to FileManager.ashx, then ImportFrom1cTxt) and
+    // Employees from a 1C text file (the client's FileManager uploads it to FileManager.ashx, then ImportFrom1cTxt) and
     // from CSV rows (PrepareImportFromCsv, AddPartToList, ImportFromCsv, as ImportActionSelect sends them). The CSV buffer is
     // static on the server: the classes that use it share one test collection.
     [Collection("ImportEmployees CSV")]

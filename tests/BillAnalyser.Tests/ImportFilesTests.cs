@@ -9,7 +9,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J3: import of bill files through ImportFilesService, in the order of the client's ImportFiles.
+    // Import of bill files through ImportFilesService, in the order of the client's ImportFiles.
     [Collection(ImportCollection.Name)]
     public class ImportFilesTests
     {

@@ -15,10 +15,10 @@ namespace BillAnalyser.Tests
     [CollectionDefinition(Name)]
     public class ImportCollection : ICollectionFixture<ImportedBillFixture> { public const string Name = "Import"; }
 
-    // One bill of September 2011 imported the way the client's ImportFiles does it (J3), for the tests of import, bills,
+    // One bill of September 2011 imported the way the client's ImportFiles does it, for the tests of import, bills,
     // charges and calls (and the limits/reports/mail ones): bill → two phones of an account → calls of Phone1 (sent twice)
     // → tariff services (with "Анализатор счета", which the client's licence gate wants in a bill from 01.07.2010)
-    // → a correction → CSV calls of Phone2 → CloseProtocol. Phone1 then belongs to Abonent (J2).
+    // → a correction → CSV calls of Phone2 → CloseProtocol. Phone1 then belongs to Abonent.
     public class ImportedBillFixture
     {
         public static readonly DateTime Period = new DateTime(2011, 9, 1);

@@ -14,7 +14,7 @@ using Subscription = telmeVia.SubscriptionService;
 
 namespace BillAnalyser.Tests
 {
-    // J13: bills by e-mail through SmtpService as PostLayout sends them (GetAbonents → PostBills with a new GUID key, GetPercent
+    // Bills by e-mail through SmtpService as PostLayout sends them (GetAbonents → PostBills with a new GUID key, GetPercent
     // polled, TerminatePostBills), to the local aiosmtpd. The letter is the imported bill's Phone1 of the fixture's abonent.
     [Collection(ImportCollection.Name)]
     public class PostBillsTests : IClassFixture<SmtpServerFixture>

@@ -14,7 +14,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // Data of the report tests (J12, J14-J18), made through the services as in #6/#7, in a month of its own (random far year):
+    // Data of the report tests, made through the services as in the limit and import tests, in a month of its own (random far year):
     // group G: sub-group S1 (abonent A1; sub-sub-group S11 with A2), sub-group S2 (A3), and A0 directly under G.
     // Bills of the month, aggregates Fee (Абонплата) and Calls (Связь, мин), costs with VAT:
     //   P1 A1 account X, "Корпоративный": Fee 100, Calls 50 (10 мин); limit L1 = 120 rub → comp 120 (Fee 80, Calls 40)
@@ -108,7 +108,7 @@ namespace BillAnalyser.Tests
                 c => c.insert_aggAsync(unitId, name, name + "%", null)).Result);
         }
 
-        // a limit group (J9) with a sum or a percent, assigned to one phone (J10)
+        // a limit group with a sum or a percent, assigned to one phone
         private static long Limit(string name, double? summa, short? percent, long phoneId)
         {
             var id = Ok(null, Run<CompensationServiceClient, ins_ba_compensationsCompletedEventArgs>(CompensationServiceClient.ProcessInsBaCompensations,
@@ -123,7 +123,7 @@ namespace BillAnalyser.Tests
             return id;
         }
 
-        // J11: Prepare, Add, Calc (recalculate)
+        // the calculation: Prepare, Add, Calc (recalculate)
         private void Calc(params OrgUnit[] abonents)
         {
             Run<CompensationServiceClient, System.ComponentModel.AsyncCompletedEventArgs>(CompensationServiceClient.ProcessPrepareCalcCompensation,

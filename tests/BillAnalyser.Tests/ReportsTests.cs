@@ -19,7 +19,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J12, J14-J18 and their lookups on the data of ReportsFixture (sums worked out there).
+    // The reports and their lookups on the data of ReportsFixture (sums worked out there).
     [Collection(ImportCollection.Name)]
     public class ReportsTests : IClassFixture<ReportsFixture>
     {
@@ -198,7 +198,7 @@ namespace BillAnalyser.Tests
             return Rows(Ok(e.Error, e.Result).AbonentReportData);
         }
 
-        // J18 has no client class: its generated contract through a channel on the same binding
+        // ReportByServiceService has no client class: its generated contract through a channel on the same binding
         private List<string> ByService(long? group, string account, long? phone, long? service)
         {
             var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace BillAnalyser.Tests
 {
-    // Against the running site (./start.sh): the start page and the log check job (J20).
+    // Against the running site (./start.sh): the start page and the log check of About.
     public class StartTests
     {
         public static readonly string BaseUrl = Environment.GetEnvironmentVariable("BILLANALYSER_URL") ?? "http://127.0.0.1:8080/";

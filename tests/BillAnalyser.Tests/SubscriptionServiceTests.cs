@@ -10,7 +10,7 @@ using static BillAnalyser.Tests.ServiceCall;
 
 namespace BillAnalyser.Tests
 {
-    // J2: the organisation tree. The job goes through the client's SubscriptionUnit.Manager (what SubscriptionLayout drives);
+    // The organisation tree. The job goes through the client's SubscriptionUnit.Manager (what SubscriptionLayout drives);
     // its error paths through the SubscriptionService proxy, since the manager only shows them in a message box.
     [Collection("ImportEmployees CSV")]
     public class SubscriptionServiceTests
