@@ -21,7 +21,6 @@ using System.Collections.ObjectModel;
 #endregion
 
 using Authentication = telmeVia.Auth.Authentication;
-using SubscriptionUnim = telmeVia.Data.SubscriptionUnit;
 using CrossCompileSharing.Log;
 using telmeVia.Data;
 using telmeVia.SubscriptionService;
@@ -93,7 +92,7 @@ namespace telmeVia.UserControls.WorkSpaces {
           uiPartOfActionOnPasswordLoseFocus);
       TreeViewMultiDragManager.AttachMultiDrag(
         typeof(SubscriptionLayout).Name + " :: Дерево абонентов.",
-        typeof(SubscriptionUnim), 
+        typeof(SubscriptionUnit), 
         OrgTreeView, 
         OrgTreeViewDragDropTarget,
         OrgTreeViewDragDropTarget_Drop);
@@ -132,15 +131,15 @@ namespace telmeVia.UserControls.WorkSpaces {
         this.Dispatcher.BeginInvoke(() => {
           try {
             bool isFirstGroup = true;
-            foreach (SubscriptionUnim unim in OrgTreeView.Items) {
-              if (unim.IsGroup && isFirstGroup) {
+            foreach (SubscriptionUnit unit in OrgTreeView.Items) {
+              if (unit.IsGroup && isFirstGroup) {
                 isFirstGroup = false;
               } else {
                 //Интересует только первый элемент
                 //Все другие корневые элементы дерева (которые есть только у админов, не могут быть Абсолютно свойоными
                 // для данного пользователя или для данного рабочего места (управления по департаментами например)
-                unim.IsEnabled = false;
-                TreeViewItem tvi = OrgTreeView.GetContainerFromItem(unim);
+                unit.IsEnabled = false;
+                TreeViewItem tvi = OrgTreeView.GetContainerFromItem(unit);
                 if (tvi != null) {
                   tvi.IsEnabled = false;
                 } else {
@@ -187,22 +186,22 @@ namespace telmeVia.UserControls.WorkSpaces {
       ChildWindowEldaVo childWindow = (ChildWindowEldaVo) sender;
       if (childWindow.DialogResult.GetValueOrDefault() &&
           childWindow.DialogResult != null) {
-        SubscriptionUnim subscriptionUnim = GetCurrentDetailedSubscriptionUnit();
-        if (subscriptionUnim != null) {
+        SubscriptionUnit subscriptionUnit = GetCurrentDetailedSubscriptionUnit();
+        if (subscriptionUnit != null) {
           OrgTreeViewLockerSwitchOff();
-          subscriptionUnim.CleareChanges();
+          subscriptionUnit.CleareChanges();
         }
       }
     }
 
     private void OrgTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e) {
-      SubscriptionUnim oldSubscriptionUnit = (SubscriptionUnim) e.OldValue;
+      SubscriptionUnit oldSubscriptionUnit = (SubscriptionUnit) e.OldValue;
       if (oldSubscriptionUnit != null) {
         oldSubscriptionUnit.CleareChanges();
       }
-      SubscriptionUnim subscriptionUnim = (SubscriptionUnim) e.NewValue;
-      if (subscriptionUnim != null) {
-        subscriptionUnim.CleareChanges();
+      SubscriptionUnit subscriptionUnit = (SubscriptionUnit) e.NewValue;
+      if (subscriptionUnit != null) {
+        subscriptionUnit.CleareChanges();
       }
     }
 
@@ -216,7 +215,7 @@ namespace telmeVia.UserControls.WorkSpaces {
         return;
       }
 
-      SubscriptionUnim currentSubscriptionUnit = GetCurrentDetailedSubscriptionUnit();
+      SubscriptionUnit currentSubscriptionUnit = GetCurrentDetailedSubscriptionUnit();
       if (currentSubscriptionUnit == null) {
         GlobalInformer.ShowMessage("Ничего не выбрано");
       } else if (!currentSubscriptionUnit.IsChanged) {
@@ -246,12 +245,12 @@ namespace telmeVia.UserControls.WorkSpaces {
 
     private static void SaveGroupChildWindowClosed(object sender, EventArgs e) {
       ChildWindow childWindow = (ChildWindow) sender;
-      SubscriptionUnim subscriptionUnim = (SubscriptionUnim) childWindow.Tag;
+      SubscriptionUnit subscriptionUnit = (SubscriptionUnit) childWindow.Tag;
       if (childWindow.DialogResult.GetValueOrDefault() &&
           childWindow.DialogResult != null) {
-        subscriptionUnim.SaveTry();
+        subscriptionUnit.SaveTry();
       } else {
-        subscriptionUnim.CleareChanges();
+        subscriptionUnit.CleareChanges();
       }
     }
 
@@ -270,7 +269,7 @@ namespace telmeVia.UserControls.WorkSpaces {
       }
 
       User currentUser = Authentication.Current.CurrentUser;
-      bool isCircularDelete = selectedItems.Any(hierarhyObject => ((SubscriptionUnim) hierarhyObject).Id == currentUser.AbonentId);
+      bool isCircularDelete = selectedItems.Any(hierarhyObject => ((SubscriptionUnit) hierarhyObject).Id == currentUser.AbonentId);
       if (isCircularDelete) {
         GlobalInformer.ShowMessage("Вы не можете удалить сами себе");
         return;
@@ -281,10 +280,10 @@ namespace telmeVia.UserControls.WorkSpaces {
     }
 
     private bool NotSavingProcessed() {
-      SubscriptionUnim subscriptionUnim = GetCurrentDetailedSubscriptionUnit();
+      SubscriptionUnit subscriptionUnit = GetCurrentDetailedSubscriptionUnit();
       bool notSavingProcessedReturnedValue = false;
-      if (subscriptionUnim != null) {
-        if (subscriptionUnim.IsChanged) {
+      if (subscriptionUnit != null) {
+        if (subscriptionUnit.IsChanged) {
           ShowNotSavedChildWindow();
           notSavingProcessedReturnedValue = true;
         }
@@ -301,7 +300,7 @@ namespace telmeVia.UserControls.WorkSpaces {
         if (childWindow.DialogResult.GetValueOrDefault() &&
           childWindow.DialogResult != null) {
           _subscriptionUnitManager
-            .DeleteTry(new SubscriptionUnim.Manager.DeleteOrgUnitState {
+            .DeleteTry(new SubscriptionUnit.Manager.DeleteOrgUnitState {
               UnitsForDelete = selectedItems,
               ViewAction = AddNotLinkedPhonesInListBox
             });
@@ -315,12 +314,12 @@ namespace telmeVia.UserControls.WorkSpaces {
 
     #region Utils(Part of SaveUnitButton_Click)
 
-    private SubscriptionUnim GetCurrentDetailedSubscriptionUnit() {
-      SubscriptionUnim subscriptionUnim = (SubscriptionUnim) OrgTreeView.SelectedValue;
-      return subscriptionUnim;
+    private SubscriptionUnit GetCurrentDetailedSubscriptionUnit() {
+      SubscriptionUnit subscriptionUnit = (SubscriptionUnit) OrgTreeView.SelectedValue;
+      return subscriptionUnit;
     }
 
-    internal static void SetUiOnFailureSave(SubscriptionUnim subscriptionUnit) {
+    internal static void SetUiOnFailureSave(SubscriptionUnit subscriptionUnit) {
       if (SubscriptionLayoutUiAccessor.OrgTreeViewStatic.SelectedValue == subscriptionUnit) {
         return;
       }
@@ -386,7 +385,7 @@ namespace telmeVia.UserControls.WorkSpaces {
         return;
       UiUtilsCommon.TrySetFocusOnRootVisual();
       if (_isOrgTreeViewBindDone) {
-        _subscriptionUnitManager.AddSubscriptionUnit(new SubscriptionUnim.Manager.AddOrgUnitState { 
+        _subscriptionUnitManager.AddSubscriptionUnit(new SubscriptionUnit.Manager.AddOrgUnitState { 
           ParentUnitOrNull = GetCurrentDetailedSubscriptionUnit(),
           AddNewOrgUnitActionInView = SelectSubscriptionUnit,
           AddType = addType
@@ -396,18 +395,18 @@ namespace telmeVia.UserControls.WorkSpaces {
       }
     }
 
-    private void SelectSubscriptionUnit(SubscriptionUnim unitForSelect) {
+    private void SelectSubscriptionUnit(SubscriptionUnit unitForSelect) {
       new TreeViewSingleActionManager(
         OrgTreeView,
         null,
         unitForSelect, 
         dataItem => {
-          SubscriptionUnim subscriptionUnim = (SubscriptionUnim)dataItem;
-          return subscriptionUnim.GetParent();
+          SubscriptionUnit subscriptionUnit = (SubscriptionUnit)dataItem;
+          return subscriptionUnit.GetParent();
         }) {
         DoneAction = startElement => {
-          if (startElement is SubscriptionUnim) {
-            SubscriptionUnim unit = (SubscriptionUnim)startElement;
+          if (startElement is SubscriptionUnit) {
+            SubscriptionUnit unit = (SubscriptionUnit)startElement;
             if (unit.IsGroup) {
               GroupNameTextBox.Focus();
               if (!string.IsNullOrEmpty(GroupNameTextBox.Text)) {
@@ -436,19 +435,19 @@ namespace telmeVia.UserControls.WorkSpaces {
     private void RemovePhoneFromAbonentButton_Click(object sender, RoutedEventArgs e) {
       Button currentDeleteCompensationButton = (Button)sender;
       Phone phone = currentDeleteCompensationButton.DataContext as Phone;
-      SubscriptionUnim subscriptionUnim = GetCurrentDetailedSubscriptionUnit();
-      if (subscriptionUnim != null && phone != null) {
-        AskForRemovePhoneFromAbonent(new SubscriptionUnim.DeletePhoneState {
+      SubscriptionUnit subscriptionUnit = GetCurrentDetailedSubscriptionUnit();
+      if (subscriptionUnit != null && phone != null) {
+        AskForRemovePhoneFromAbonent(new SubscriptionUnit.DeletePhoneState {
           Phone = phone,
           AddNotLinkedPhoneInView = AddNotLinkedPhonesInListBox,
-          TargetSubscriptionUnit = subscriptionUnim
+          TargetSubscriptionUnit = subscriptionUnit
         });
       } else {
         GlobalInformer.ShowMessage("Ничего не выбрано");
       }
     }
 
-    private static void AskForRemovePhoneFromAbonent(SubscriptionUnim.DeletePhoneState deletePhoneState) {
+    private static void AskForRemovePhoneFromAbonent(SubscriptionUnit.DeletePhoneState deletePhoneState) {
       ChildWindowEldaVo childWindowEldaVo = new ChildWindowEldaVo { Content = "Отвязать телефон от абонента?" };
       childWindowEldaVo.Closed += AskForRemovePhoneFromAbonentChildWindowClosed;
       childWindowEldaVo.Tag = deletePhoneState;
@@ -459,8 +458,8 @@ namespace telmeVia.UserControls.WorkSpaces {
       ChildWindow childWindow = (ChildWindow)sender;
       if (childWindow.DialogResult.GetValueOrDefault() &&
           childWindow.DialogResult != null) {
-        SubscriptionUnim.DeletePhoneState deletePhoneState
-          = (SubscriptionUnim.DeletePhoneState)childWindow.Tag;
+        SubscriptionUnit.DeletePhoneState deletePhoneState
+          = (SubscriptionUnit.DeletePhoneState)childWindow.Tag;
         deletePhoneState.TargetSubscriptionUnit.DeletePhoneTry(deletePhoneState);
       }
     }
@@ -532,7 +531,7 @@ namespace telmeVia.UserControls.WorkSpaces {
       e.Handled = true;
 
       FrameworkElement targetTarget = (FrameworkElement)e.OriginalSource;
-      SubscriptionUnim targetUnit = (SubscriptionUnim) targetTarget.DataContext;
+      SubscriptionUnit targetUnit = (SubscriptionUnit) targetTarget.DataContext;
       if (targetUnit == null)
         return;
 
@@ -557,10 +556,10 @@ namespace telmeVia.UserControls.WorkSpaces {
           if (itemsToBeMoved.Count() == 0) {
             GlobalInformer.ShowMessage("Ничего не выбрано");
           } else {
-            ObservableCollection<SubscriptionUnim> childUnitsForInsertObsColl 
-              = new ObservableCollection<SubscriptionUnim>();
+            ObservableCollection<SubscriptionUnit> childUnitsForInsertObsColl 
+              = new ObservableCollection<SubscriptionUnit>();
             foreach (HierarhyObjectBase hierarhyObjectBase in itemsToBeMoved) {
-              childUnitsForInsertObsColl.Add((SubscriptionUnim) hierarhyObjectBase);
+              childUnitsForInsertObsColl.Add((SubscriptionUnit) hierarhyObjectBase);
             }
             //Не надо перемещать в себя.
             if (childUnitsForInsertObsColl.Any(insertUnit => targetUnit.Id == insertUnit.Id))
@@ -574,9 +573,9 @@ namespace telmeVia.UserControls.WorkSpaces {
               GlobalInformer.ShowMessage("Группа не может быть потомком абонента. Перенос отменен.");
               return;
             }
-            SubscriptionUnim parentUnit = targetUnit;
+            SubscriptionUnit parentUnit = targetUnit;
             parentUnit.AddChildsTry(
-              new SubscriptionUnim.AddToChildTryState {
+              new SubscriptionUnit.AddToChildTryState {
                 ChildUnits = childUnitsForInsertObsColl,
                 ParentUnit = targetUnit,
                 ViewLockAction = OrgTreeViewLockerSwitchOn,
@@ -592,11 +591,11 @@ namespace telmeVia.UserControls.WorkSpaces {
       }
     }
 
-    private void AddPhonesToAbonent(SubscriptionUnim targetUnit, ObservableCollection<Phone> phonesForPast) {
+    private void AddPhonesToAbonent(SubscriptionUnit targetUnit, ObservableCollection<Phone> phonesForPast) {
       if (targetUnit.IsAbonent) {
-        SubscriptionUnim targetTreeUnit = targetUnit;
+        SubscriptionUnit targetTreeUnit = targetUnit;
         targetTreeUnit.AddPhoneLinksTry(
-          new SubscriptionUnim.UserPhoneLinksSetTryState {
+          new SubscriptionUnit.UserPhoneLinksSetTryState {
             PhonesForPastInTarget = phonesForPast,
             TargetUnit = targetUnit,
             ViewLockAction = OrgTreeViewLockerSwitchOn,
@@ -615,8 +614,8 @@ namespace telmeVia.UserControls.WorkSpaces {
                 null,
                 userPhoneLinksSetTryState.TargetUnit,
                 dataItem => {
-                  SubscriptionUnim subscriptionUnim = (SubscriptionUnim)dataItem;
-                  return subscriptionUnim.GetParent();
+                  SubscriptionUnit subscriptionUnit = (SubscriptionUnit)dataItem;
+                  return subscriptionUnit.GetParent();
                 }).Action__SelectTreeViewItemByDataItem();
             }
           });
@@ -661,7 +660,7 @@ namespace telmeVia.UserControls.WorkSpaces {
 
     private void ShowSearchResult() {
       string preparedSearchString = SearchTextBox.Text.ToLower();
-      SubscriptionUnim foundOrgUnit = _subscriptionUnitManager.GetSearchResult(preparedSearchString);
+      SubscriptionUnit foundOrgUnit = _subscriptionUnitManager.GetSearchResult(preparedSearchString);
       if (foundOrgUnit == null)
         return;
 
@@ -670,8 +669,8 @@ namespace telmeVia.UserControls.WorkSpaces {
         null,
         foundOrgUnit,
         dataItem => {
-          SubscriptionUnim subscriptionUnim = (SubscriptionUnim)dataItem;
-          return subscriptionUnim.GetParent();
+          SubscriptionUnit subscriptionUnit = (SubscriptionUnit)dataItem;
+          return subscriptionUnit.GetParent();
         }).Action__SelectTreeViewItemByDataItem();
     }
 
@@ -717,7 +716,7 @@ namespace telmeVia.UserControls.WorkSpaces {
       Button moveUnusedPhone = sender as Button;
       Phone phone = moveUnusedPhone.DataContext as Phone;
       AutoCompleteBox abonenAutoCompleteBox = (moveUnusedPhone.Parent as FrameworkElement).FindName("AbonentsAutoCompleteBox") as AutoCompleteBox;
-      SubscriptionUnim targetUnit = abonenAutoCompleteBox.SelectedItem as SubscriptionUnim;
+      SubscriptionUnit targetUnit = abonenAutoCompleteBox.SelectedItem as SubscriptionUnit;
       if (targetUnit == null) {
         GlobalInformer.ShowMessage("Выберите абонента!");
         return;
