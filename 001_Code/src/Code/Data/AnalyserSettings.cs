@@ -33,15 +33,11 @@ namespace BillAnalyserWebApp.Code.Data
 
             if (null == serviceResult.DataOrNullOrDefValue) return serviceResult;
 
-            serviceResult.DataOrNullOrDefValue.Settings
-                .Where(el => el.SettingName == SmtpServerPasswordSettingMetadata.Name || el.Id == SmtpServerPasswordSettingMetadata.Id)
+            serviceResult.DataOrNullOrDefValue.Settings.Concat(new[] { serviceResult.DataOrNullOrDefValue.ParentSetting })
+                .Where(el => null != el && (el.SettingName == SmtpServerPasswordSettingMetadata.Name || el.Id == SmtpServerPasswordSettingMetadata.Id))
                 .ToList()
                 .ForEach(el => el.Value_V = PasswordMark.Value)
                 ;
-
-            var parentSetting = serviceResult.DataOrNullOrDefValue.ParentSetting;
-            if (null != parentSetting && (parentSetting.SettingName == SmtpServerPasswordSettingMetadata.Name || parentSetting.Id == SmtpServerPasswordSettingMetadata.Id))
-                parentSetting.Value_V = PasswordMark.Value;
 
             return serviceResult;
         }
