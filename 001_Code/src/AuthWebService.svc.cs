@@ -127,30 +127,12 @@ namespace BillAnalyserWebApp
                    Role = UserRole.Admin
                 };
             }
-            else if (IsMockAbonent(login, pwd))
-            {
-                mockServiceResult.DataOrNullOrDefValue = new PwdResult
-                {
-                    Name = "test abonent",
-                    IsAuth = true,
-                    Role = UserRole.Abonent
-                };
-            }
             return mockServiceResult;
         }
 
         private static bool IsMock(string login, string password)
         {
             return IsMockAdmin(login, password);
-        }
-
-        private static bool IsMockAbonent(string login, string password)
-        {
-            if (login == "0" && password == "0")
-            {
-                return true;
-            }
-            return false;
         }
 
         private static bool IsMockAdmin(string login, string password)
