@@ -93,8 +93,9 @@ if alive "$RUN/fastcgi.pid" && [ -n "$(find "$WEB" -path "$WEB/App_Data" -prune 
 	stop_pid "$RUN/fastcgi.pid"
 fi
 if ! alive "$RUN/fastcgi.pid"; then
-	# MONO_IOMAP: the code builds paths with '\' (App_Data of SmtpMailTemplate).
-	MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" \
+	# MONO_IOMAP: the code builds paths with '\' (App_Data of SmtpMailTemplate). MONO_THREADS_PER_CPU: each WCF host and
+	# each request keep a pool thread waiting; with the default minimum (one a CPU) requests stalled for ~45 s.
+	MONO_IOMAP=all MONO_THREADS_PER_CPU=64 nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" \
 		/logfile="$RUN/fastcgi.log" /loglevels=Standard >"$RUN/fastcgi.out" 2>&1 </dev/null &
 	echo $! >"$RUN/fastcgi.pid"
 fi
