@@ -137,7 +137,7 @@ namespace telmeVia.UserControls
                     return;
                 }
                 //
-                passwordChanged = true;
+                passwordChanged = !string.IsNullOrEmpty( Setting.Value_V );
                 PasswordStringForSave = Setting.Value_V;
                 Setting.Value_V = PasswordMark.Value;
             }
